@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Color Adjustments/Color Correction (Ramp)")]
+public class ColorCorrectionEffect : ImageEffectBase
+{
+    public Texture textureRamp;
+    
+    // Called by camera to apply image effect
+    void OnRenderImage (RenderTexture source, RenderTexture destination) {
+        // Set every frame, in edit mode too, so a changed ramp shows at once.
+        material.SetTexture ("_RampTex", textureRamp);
+        Graphics.Blit (source, destination, material);
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ManualControl : MonoBehaviour
+{
+    public EasyJoystick Joystick;	
+    // Update is called once per frame
+    void Update()
+    {
+        // Only in the Windows player, hide the joystick and feed it keyboard axes each frame.
+        if ((Application.platform == RuntimePlatform.WindowsPlayer) && (Joystick != null))
+        {
+            Joystick.visible = false;
+            Joystick.On_Manual(new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical")));    
+        }	
+    }
+}

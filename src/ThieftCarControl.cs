@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class ThieftCarControl : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		base.gameObject.transform.Translate(Vector3.forward * Time.deltaTime * 7f);
+	}
+}

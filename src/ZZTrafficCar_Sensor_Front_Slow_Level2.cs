@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Checked after the stop and level 3 sensors. Set and cleared only by ZZCar-tagged colliders.
+/// </summary>
+public class ZZTrafficCar_Sensor_Front_Slow_Level2 : MonoBehaviour { //This script checks if the car has to slow the speed (because there is a car in front)
+
+	public bool slowLevel2; //Public
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnTriggerEnter(Collider c){
+		if(c.gameObject.transform.tag == "ZZCar"){ //If car
+			slowLevel2 = true;
+		}
+	}
+	
+	void OnTriggerExit(Collider c){
+		if(c.gameObject.transform.tag == "ZZCar"){ //If car
+			slowLevel2 = false;
+		}
+	}
+}
