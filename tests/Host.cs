@@ -2,6 +2,8 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
+using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +32,26 @@ public static class Host
 	public static T Add<T>(string name) where T : Component
 	{
 		return new GameObject(name).AddComponent<T>();
+	}
+
+	// A script as a scene holds it: every empty widget, button and object field gets an object named after the field.
+	public static T Wire<T>(string name = null) where T : Component
+	{
+		T script = new GameObject(name ?? typeof(T).Name).AddComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+		{
+			if (f.GetValue(script) != null) continue;
+			if (f.FieldType == typeof(GameObject)) f.SetValue(script, new GameObject(f.Name));
+			else if (typeof(MonoBehaviour).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(script, new GameObject(f.Name).AddComponent(f.FieldType));
+		}
+		return script;
+	}
+
+	// A text from a language file, as the screens read it.
+	public static string Text(string language, string section, string key)
+	{
+		using (JsonDocument d = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", language + ".json"))))
+			return d.RootElement.GetProperty(section).GetProperty(key).GetString();
 	}
 
 	public static UILabel Label(string name = "label") { return Add<UILabel>(name); }
