@@ -46,7 +46,7 @@ public class LevelSelectButtonControl : MonoBehaviour {
 			   LevelSelectControl.currentMission == 11||
 			   LevelSelectControl.currentMission == 12)
 			{
-				StartCoroutine( LoadGarage() );
+				StartCoroutine( LoadGame() );
 			} 
 			else
 			{
