@@ -118,6 +118,28 @@ public class StoreInApp : MonoBehaviour
 			GoogleIAB.purchaseProduct("no_ads");
 			GoogleIABEventListener.moneyAmount = 0;
 		}
+		if (StoreButtonControl.lastClickedButton == "restorecars")
+		{
+			if (PlayerPrefs.GetInt("isPro") == 1)
+			{
+				GoogleIAB.queryInventory(new string[1] { "open_allcarp" });
+			}
+			else
+			{
+				GoogleIAB.queryInventory(new string[1] { "open_allcar" });
+			}
+		}
+		if (StoreButtonControl.lastClickedButton == "restorelevels")
+		{
+			if (PlayerPrefs.GetInt("isPro") == 1)
+			{
+				GoogleIAB.queryInventory(new string[1] { "open_alllevelp" });
+			}
+			else
+			{
+				GoogleIAB.queryInventory(new string[1] { "open_alllevel" });
+			}
+		}
 		StoreButtonControl.storeBuyButtonClicked = false;
 	}
 }
