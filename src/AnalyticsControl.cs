@@ -17,7 +17,7 @@ public class AnalyticsControl : MonoBehaviour {
 		googleAnalytics.productName = "Stuck in Traffic";
 				levelName = Application.loadedLevelName;
 		totalMoney = PlayerPrefs.GetInt("totalMoney");
-		if(levelName=="01MainMenu")
+		if(levelName=="00MainMenu")
 		 googleAnalytics.StartSession();
 		timer = 0;
 

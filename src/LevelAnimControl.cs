@@ -61,6 +61,7 @@ public class LevelAnimControl : MonoBehaviour
 
 				if (timer <= 0 && once == false) {
 						once = true;
+						StartCoroutine (LoadGamePlay ());
 
 				}
 

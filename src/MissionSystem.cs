@@ -850,6 +850,7 @@ public class MissionSystem : MonoBehaviour {
 						if(tempTotalMoney < tempMoney + PlayerPrefs.GetInt("totalMoney")){
 							tempTotalMoney += 200 * (currentLevel + 1);
 						}else{
+							tempTotalMoney = tempMoney + PlayerPrefs.GetInt("totalMoney");
 							if(!cashSound3){
 								Camera.main.audio.PlayOneShot(cashRegisterSound);
 								cashSound3 = true;

@@ -26,7 +26,7 @@ public class ParkCheck : MonoBehaviour {
 	void OnTriggerExit(Collider c)
 	{
 
-		if (c.gameObject.tag == "PlayerTrigger") {
+		if (c.gameObject.name == "PlayerTrigger") {
 						carInPosition = false;
 
 				}
