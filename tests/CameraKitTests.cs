@@ -1,0 +1,181 @@
+using UnityEngine;
+using Xunit;
+
+public class CameraKitTests
+{
+	// The camera kit's rig: the H_camera object, a pivot parent and its cameras.
+	static H_camera Rig(int cameras = 2)
+	{
+		Host.Reset();
+		H_camera.LockCameraControl = false;
+		GameObject pivot = new GameObject("Pivot");
+		GameObject rig = new GameObject("Rig");
+		rig.SetActive(false);
+		H_camera kit = rig.AddComponent<H_camera>();
+		kit.CameraList = new Camera[cameras];
+		for (int i = 0; i < cameras; i++)
+		{
+			GameObject c = new GameObject("Cam" + i);
+			c.transform.parent = pivot.transform;
+			kit.CameraList[i] = c.AddComponent<Camera>();
+		}
+		kit.Zoom = 10; kit.Zoom_min = 5; kit.Zoom_max = 20; kit.Zoom_speed = 1;
+		rig.AddComponent<H_input>();
+		rig.AddComponent<H_math>();
+		rig.AddComponent<H_Gamepad>();
+		return kit;
+	}
+
+	[Fact]
+	public void CameraKitStartsOnCameraZeroAndSwitchesToTheChosenOne()
+	{
+		H_camera kit = Rig(3);
+		kit.gameObject.SetActive(true);
+		Assert.Same(kit, H_camera.singletone);
+		Assert.Equal(TransparencySortMode.Orthographic, kit.CameraList[2].transparencySortMode);
+		Assert.True(kit.CameraList[0].gameObject.activeSelf && !kit.CameraList[1].gameObject.activeSelf);
+		H_camera.ChangeCamera(2);
+		Assert.Equal(2, H_camera.ActiveCamera);
+		Assert.True(kit.CameraList[2].gameObject.activeSelf && !kit.CameraList[0].gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ZoomByKeysStaysWithinItsLimits()
+	{
+		H_camera kit = Rig();
+		kit.Zoom_By_Keyboard = true;
+		kit.ZoomIn_key = KeyCode.Q;
+		kit.gameObject.SetActive(true);
+		Input.SetKey(KeyCode.Q, true);
+		Host.Seconds(5f);
+		Assert.True(kit.Zoom >= kit.Zoom_min && kit.Zoom <= kit.Zoom_max);
+		Assert.NotEqual(10f, kit.Zoom);
+	}
+
+	[Fact]
+	public void PinchChangesTheZoom()
+	{
+		H_camera kit = Rig();
+		kit.gameObject.SetActive(true);
+		Input.touches = new[] { new Touch(0, new Vector2(600, 300), TouchPhase.Began), new Touch(1, new Vector2(700, 300), TouchPhase.Began) };
+		Host.Frames(1);
+		Input.touches = new[] { new Touch(0, new Vector2(500, 300), TouchPhase.Moved), new Touch(1, new Vector2(800, 300), TouchPhase.Moved) };
+		Host.Frames(1);
+		Assert.True(kit.Zoom < 10f);
+	}
+
+	[Fact]
+	public void TiltHasADeadZone()
+	{
+		H_camera kit = Rig();
+		kit.GetComponent<H_input>().Accelerometr = true;
+		kit.gameObject.SetActive(true);
+		Input.acceleration = new Vector3(0.05f, 0, 0);
+		Host.Frames(1);
+		Assert.Equal(0f, H_input.GetAcceleromerTilt());
+		Input.acceleration = new Vector3(0.3f, 0, 0);
+		Host.Frames(1);
+		Assert.Equal(0.6f, H_input.GetAcceleromerTilt(), 3);
+	}
+
+	[Fact]
+	public void GamepadIsReadIntoTheStatics()
+	{
+		Host.Reset();
+		Host.Add<H_Gamepad>("Pad");
+		Input.SetAxis("Horizontal", 0.5f);
+		Input.SetAxis("DPad Y", 1f);
+		Host.Frames(1);
+		Assert.Equal(0.5f, H_Gamepad.Input_LStick_X);
+		Assert.True(H_Gamepad.L_Up_KeyDowned && !H_Gamepad.L_Down_KeyDowned);
+	}
+
+	[Fact]
+	public void MouseLookWaitsForTheDialogAndTwoSeconds()
+	{
+		Host.Reset();
+		DialogUI dialog = Host.Add<DialogUI>("Dialog");
+		MouseLook look = Host.Add<MouseLook>("Look");
+		look.axes = MouseLook.RotationAxes.MouseY;
+		Input.SetAxis("Mouse Y", 10f);
+		Host.Seconds(3f);
+		Assert.Equal(Vector3.zero, look.transform.localEulerAngles);
+		Host.Click(dialog.gameObject);
+		Assert.True(DialogUI.ended);
+		Host.Frames(1);
+		Assert.Equal(300f, look.transform.localEulerAngles.x, 2);
+	}
+
+	[Fact]
+	public void MouseOrbitCirclesTheCarAtItsDistance()
+	{
+		Host.Reset();
+		GameObject car = new GameObject("Car");
+		car.tag = "car";
+		car.transform.position = new Vector3(5, 0, 5);
+		MouseOrbit orbit = Host.Add<MouseOrbit>("Orbit");
+		orbit.transform.eulerAngles = new Vector3(100, 30, 0);
+		Host.Frames(1);
+		Assert.Equal(10f, Vector3.Distance(orbit.transform.position, car.transform.position), 3);
+		Assert.Equal(80f, orbit.transform.eulerAngles.x, 2);
+	}
+
+	[Fact]
+	public void TouchingAMonsterReplacesIt()
+	{
+		Host.Reset();
+		Host.MainCamera();
+		Monster spawner = Host.Add<Monster>("Spawner");
+		spawner.enemy = new GameObject("Enemy");
+		GameObject victim = new GameObject("Victim");
+		Gesture g = new Gesture();
+		g.pickObject = victim;
+		EasyTouch.On_TouchStart(g);
+		Host.Frames(1);
+		Assert.True(victim == null);
+		GameObject spawned = GameObject.Find("Enemy(Clone)");
+		Assert.Equal(0.6f * 0.57735f, spawned.transform.position.y, 2);
+		EasyTouch.On_TouchStart = null;
+	}
+
+	[Fact]
+	public void ReleasingAnEasyButtonLoadsTheStartMenu()
+	{
+		Host.Reset();
+		Host.Add<ExitButton>("Exit");
+		EasyButton.On_ButtonUp("Fire");
+		Assert.Equal("StartMenu", Application.loadedLevelName);
+		EasyButton.On_ButtonUp = null;
+	}
+
+	[Fact]
+	public void ImageEffectsSetTheirPropertyAndBlit()
+	{
+		Host.Reset();
+		Camera cam = Host.MainCamera();
+		cam.gameObject.AddComponent<EdgeDetectEffect>().threshold = 0.5f;
+		cam.gameObject.AddComponent<ColorCorrectionEffect>().textureRamp = new Texture2D(256, 1) { name = "Ramp" };
+		Host.Frames(1);
+		Assert.Contains("SetFloat _Treshold 0.25", Host.Log);
+		Assert.Contains("SetTexture _RampTex Ramp", Host.Log);
+		Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(Host.Log, "Graphics.Blit").Count);
+	}
+
+	[Theory]
+	[InlineData("00MainMenu", true, "LogScreen 00MainMenu\n")]
+	[InlineData("04NewCityLow", false, "LogScreen 04NewCityLow/Lvl: 3/C: 7")]
+	public void AnalyticsStartsInTheMainMenuAndLogsTheScreen(string level, bool session, string screen)
+	{
+		Host.Reset();
+		Application.LoadLevel(level);
+		MissionSystem.currentLevel = 3;
+		PlayerPrefs.SetInt("selectedCar", 7);
+		AnalyticsControl analytics = Host.Add<AnalyticsControl>("Analytics");
+		analytics.googleAnalytics = analytics.gameObject.AddComponent<GoogleAnalyticsV3>();
+		Host.Frames(1);
+		Assert.Equal(session, Host.Log.Contains("StartSession UA-00000000-0"));
+		Assert.Contains(screen, Host.Log);
+		analytics.SendMessage("OnApplicationQuit");
+		Assert.Contains("StopSession", Host.Log);
+	}
+}
