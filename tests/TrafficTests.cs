@@ -1,0 +1,192 @@
+using UnityEngine;
+using Xunit;
+
+public class TrafficTests
+{
+	static GameObject Other(string name, string tag = "Untagged")
+	{
+		GameObject go = new GameObject(name);
+		go.tag = tag;
+		return go;
+	}
+
+	// A lane car with its four front sensors as children.
+	static ZZTrafficCarController LaneCar()
+	{
+		ZZTrafficCarController car = Host.Add<ZZTrafficCarController>("TrafficCar");
+		car.sensor_front_stop = new GameObject("Stop"); car.sensor_front_stop.AddComponent<ZZTrafficCar_Sensor_Front_Stop>();
+		car.sensor_front_slowLevel3 = new GameObject("Slow3"); car.sensor_front_slowLevel3.AddComponent<ZZTrafficCar_Sensor_Front_Slow_Level3>();
+		car.sensor_front_slowLevel2 = new GameObject("Slow2"); car.sensor_front_slowLevel2.AddComponent<ZZTrafficCar_Sensor_Front_Slow_Level2>();
+		car.sensor_front_slowLevel1 = new GameObject("Slow1"); car.sensor_front_slowLevel1.AddComponent<ZZTrafficCar_Sensor_Front_Slow_Level1>();
+		car.canMove = true;
+		return car;
+	}
+
+	static float Step(ZZTrafficCarController car)
+	{
+		float x = car.transform.position.x;
+		Host.Frames(1, 0.1f);
+		return (car.transform.position.x - x) / 0.1f;
+	}
+
+	[Fact]
+	public void LaneCarMovesOnlyInsideATrafficAreaAtTheSpeedOfItsNearestSensorAndZone()
+	{
+		Host.Reset();
+		ZZTrafficCarController car = LaneCar();
+		GameObject area = Other("Area", "ZZTrafficArea"), other = Other("Car", "ZZCar");
+		Assert.Equal(0f, Step(car), 3);
+		Host.Enter(car, area);
+		Assert.Equal(8f, Step(car), 3);
+		Host.Enter(car.sensor_front_slowLevel1.GetComponent<ZZTrafficCar_Sensor_Front_Slow_Level1>(), other);
+		Host.Enter(car.sensor_front_slowLevel1.GetComponent<ZZTrafficCar_Sensor_Front_Slow_Level1>(), Other("Wall"));
+		Step(car);
+		Assert.Equal(6f, Step(car), 3);
+		Host.Enter(car, Other("ZZSpeedZoneFast"));
+		Step(car);
+		Assert.Equal(9f, Step(car), 3);
+		Host.Enter(car.sensor_front_slowLevel2.GetComponent<ZZTrafficCar_Sensor_Front_Slow_Level2>(), other);
+		Step(car);
+		Assert.Equal(6f, Step(car), 3);
+		Host.Enter(car.sensor_front_stop.GetComponent<ZZTrafficCar_Sensor_Front_Stop>(), other);
+		Step(car);
+		Assert.Equal(0f, Step(car), 3);
+		Host.Enter(car.sensor_front_stop.GetComponent<ZZTrafficCar_Sensor_Front_Stop>(), other, "OnTriggerExit");
+		Host.Enter(car, Other("ZZSpeedZoneFast"), "OnTriggerExit");
+		Host.Enter(car, Other("ZZSpeedZoneSlow"));
+		Step(car);
+		Assert.Equal(2f, Step(car), 3);
+		Host.Enter(car, area, "OnTriggerExit");
+		Assert.Equal(Vector3.zero, car.transform.position);
+		Assert.Equal(0f, Step(car), 3);
+	}
+
+	[Fact]
+	public void TurnsSwitchTheSensorsOffAndStabilizersSnapTheCar()
+	{
+		Host.Reset();
+		ZZTrafficCarController car = LaneCar();
+		car.rotationSpeed = 100;
+		GameObject turn = Other("Turn", "ZZTurn");
+		turn.AddComponent<Renderer>();
+		ZZTrafficTurningControl junction = turn.AddComponent<ZZTrafficTurningControl>();
+		junction.goToNext = new GameObject("Exit");
+		junction.goToNext.transform.eulerAngles = new Vector3(0, 90, 0);
+		GameObject stab = Other("Stab", "ZZStabilize");
+		stab.AddComponent<Renderer>();
+		ZZTrafficRoadStabilizer stabilizer = stab.AddComponent<ZZTrafficRoadStabilizer>();
+		stabilizer.turnEnd = new GameObject("End");
+		stabilizer.turnEnd.transform.position = new Vector3(3, 0, 4);
+		stabilizer.turnEnd.transform.eulerAngles = new Vector3(0, 180, 0);
+		Host.Frames(1);
+		Assert.False(turn.GetComponent<Renderer>().enabled || stab.GetComponent<Renderer>().enabled);
+		Host.Enter(car, Other("Area", "ZZTrafficArea"));
+		Host.Enter(car, turn);
+		Assert.False(car.sensor_front_stop.activeSelf);
+		Host.Frames(1);
+		Assert.Equal(90f, car.transform.eulerAngles.y, 1);
+		Host.Enter(car, stab);
+		Assert.True(car.sensor_front_slowLevel1.activeSelf);
+		Assert.Equal(new Vector3(3, 0, 4), car.transform.position);
+		Assert.Equal(180f, car.transform.localEulerAngles.y, 2);
+	}
+
+	[Fact]
+	public void JunctionWithSeveralExitsPicksOneEverySecond()
+	{
+		Host.Reset();
+		Random.seed = 7;
+		ZZTrafficTurningControl junction = Host.Add<ZZTrafficTurningControl>("Junction");
+		junction.gameObject.AddComponent<Renderer>();
+		junction.isMoreThanOne = true;
+		junction.goToNextMore = new[] { new GameObject("A"), new GameObject("B"), new GameObject("C") };
+		Host.Frames(1);
+		Assert.Contains(junction.goToNext, junction.goToNextMore);
+		System.Collections.Generic.HashSet<GameObject> seen = new System.Collections.Generic.HashSet<GameObject>();
+		for (int i = 0; i < 30; i++) { Host.Seconds(1f); seen.Add(junction.goToNext); }
+		Assert.Equal(3, seen.Count);
+	}
+
+	[Fact]
+	public void SimpleTrafficStopsForACarAheadAndRestartsAtFive()
+	{
+		Host.Reset();
+		MissionSystem.moveCars = true;
+		MissionSystem.isCrashed = false;
+		NewTrafficCarControl car = Host.Add<NewTrafficCarControl>("TRF_Car");
+		car.speed = 10;
+		car.tires = new[] { new GameObject("t0"), new GameObject("t1"), new GameObject("t2"), new GameObject("t3") };
+		GameObject front = new GameObject("Front");
+		front.transform.parent = car.transform;
+		TrafficCarFrontTriggerControl trigger = front.AddComponent<TrafficCarFrontTriggerControl>();
+		Host.Seconds(1f);
+		Assert.Equal(10f, car.transform.position.z, 2);
+		Assert.NotEqual(0f, car.tires[0].transform.localEulerAngles.x);
+		Host.Enter(trigger, Other("PlayerTrigger"));
+		Assert.Equal(0f, car.speed);
+		Assert.False(car.canRotate);
+		Host.Enter(trigger, Other("PlayerTrigger"), "OnTriggerExit");
+		Assert.Equal(5f, car.speed);
+	}
+
+	[Fact]
+	public void AreaCarsRunOnlyWhileTheirAreaIsActive()
+	{
+		Host.Reset();
+		AreasControl areas = Host.Add<AreasControl>("Player");
+		AreaController area = Host.Add<AreaController>("Area1");
+		area.cars = new[] { new GameObject("c") };
+		area.cars[0].transform.position = new Vector3(1, 2, 3);
+		Host.Frames(1);
+		Assert.False(area.cars[0].activeSelf);
+		Host.Enter(areas, Other("AREA1"));
+		Host.Frames(1);
+		Assert.True(area.cars[0].activeSelf);
+		area.cars[0].transform.position = new Vector3(9, 9, 9);
+		Host.Enter(areas, Other("AREA1"), "OnTriggerExit");
+		Host.Frames(1);
+		Assert.False(area.cars[0].activeSelf);
+		Assert.Equal(new Vector3(1, 2, 3), area.cars[0].transform.position);
+	}
+
+	[Fact]
+	public void PedestriansWalkUntilACarHitsThem()
+	{
+		Host.Reset();
+		PedestrianControl walker = Host.Add<PedestrianControl>("PDRWalking");
+		walker.gameObject.AddComponent<Animation>();
+		Host.Seconds(1f);
+		Assert.Contains("Animation.Play walk", Host.Log);
+		Assert.Equal(10f, walker.transform.localEulerAngles.y, 2);
+		Host.Enter(walker, Other("Car", "ZZCar"));
+		Vector3 at = walker.transform.position;
+		Host.Seconds(1f);
+		Assert.Contains("Animation.Play death backward", Host.Log);
+		Assert.Equal(at, walker.transform.position);
+	}
+
+	[Fact]
+	public void SkyboxFollowsTheCarAndHidesInLowQuality()
+	{
+		Host.Reset();
+		GameObject car = Other("Car", "car");
+		car.transform.position = new Vector3(4, 1, 6);
+		SkyboxFollow sky = Host.Add<SkyboxFollow>("Sky");
+		Host.Frames(2);
+		Assert.Equal(new Vector3(4, 99.48949f, 6), sky.transform.position);
+		PlayerPrefs.SetInt("qualityLow", 1);
+		Host.Frames(1);
+		Assert.False(sky.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void BulletIsGoneAfterTwoSecondsOfRealTime()
+	{
+		Host.Reset();
+		Bullet bullet = Host.Add<Bullet>("Bullet");
+		Host.Seconds(1f);
+		Assert.Equal(0.8f, bullet.transform.position.z, 2);
+		Host.Seconds(1.1f);
+		Assert.True(bullet == null);
+	}
+}
