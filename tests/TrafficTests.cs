@@ -190,3 +190,138 @@ public class TrafficTests
 		Assert.True(bullet == null);
 	}
 }
+
+public class SceneryTests
+{
+	[Fact]
+	public void BackTriggersSlowTheCarAndTurnRightTurnsItNinetyDegrees()
+	{
+		Host.Reset();
+		NewTrafficCarControl2 car = Host.Add<NewTrafficCarControl2>("TRF");
+		car.pivotPoint = car.gameObject;
+		car.startPos = new GameObject("Start").transform;
+		Host.Frames(1);
+		Assert.Equal(10f, car.speed);
+		foreach (string t in new[] { "TRF_CarBackTrigger", "TRF_CarBackTrigger2" }) car.SendMessage("OnTriggerStay", new GameObject(t).AddComponent<Collider>());
+		Host.Frames(1);
+		Assert.Equal(6f, car.speed);
+		car.SendMessage("OnTriggerStay", new GameObject("TRF_CarBackStopTrigger").AddComponent<Collider>());
+		Host.Frames(1);
+		Assert.Equal(0f, car.speed);
+		car.SendMessage("OnTriggerExit", GameObject.Find("TRF_CarBackStopTrigger").GetComponent<Collider>());
+		car.SendMessage("OnTriggerEnter", new GameObject("Turn_Right").AddComponent<Collider>());
+		Host.Seconds(1f);
+		Assert.Equal(90f, car.transform.localEulerAngles.y, 2);
+		car.SendMessage("OnTriggerEnter", new GameObject("TRF_End").AddComponent<Collider>());
+		Assert.Equal(Vector3.zero, car.transform.position);
+	}
+
+	[Fact]
+	public void TaxiTrafficSpawnsCarsInTurnAndRemovesThemAfter70Seconds()
+	{
+		Host.Reset();
+		TaxiLevelTrafikGenerateControl spawner = Host.Add<TaxiLevelTrafikGenerateControl>("Spawner");
+		spawner.cars = new[] { new GameObject("A"), new GameObject("B"), new GameObject("C"), new GameObject("D"), new GameObject("E") };
+		spawner.transform.position = new Vector3(1, 0, 2);
+		Host.Seconds(15.5f, 0.5f);
+		GameObject first = null;
+		foreach (GameObject car in spawner.cars) first = first ?? GameObject.Find(car.name + "(Clone)");
+		Assert.NotNull(first);
+		Assert.Equal(new Vector3(1, 0, 2), first.transform.position);
+		Host.Seconds(71f, 0.5f);
+		Assert.True(first == null);
+	}
+
+	[Fact]
+	public void QualitySettingsHideOrShortenTheScenery()
+	{
+		Host.Reset();
+		PlayerPrefs.SetInt("qualityLow", 1);
+		Camera cam = Host.MainCamera();
+		cam.gameObject.AddComponent<SetCameraDistance>();
+		DisableObjectIfLow disable = Host.Add<DisableObjectIfLow>("Disable");
+		disable.objectsToDisable = new[] { new GameObject("Trees") };
+		SetSkyboxScale scale = Host.Add<SetSkyboxScale>("Scale");
+		Host.Frames(1);
+		Assert.Equal(70f, cam.farClipPlane);
+		Assert.False(disable.objectsToDisable[0].activeSelf);
+		Assert.True(scale.gameObject.activeSelf);
+		PlayerPrefs.SetInt("qualityLow", 0);
+		Host.Add<SetSkyboxScale>("Scale2");
+		Host.Frames(1);
+		Assert.Null(GameObject.Find("Scale2"));
+	}
+
+	[Fact]
+	public void LowSkyboxAndBlobShadowFollow()
+	{
+		Host.Reset();
+		GameObject car = new GameObject("Car");
+		car.tag = "car";
+		car.transform.position = new Vector3(3, 1, 3);
+		SkyboxFollowLow sky = Host.Add<SkyboxFollowLow>("Sky");
+		BlobShadowController shadow = Host.Add<BlobShadowController>("Shadow");
+		shadow.transform.parent = car.transform;
+		Host.Frames(2);
+		Assert.Equal(new Vector3(3, 17.5f, 3), sky.transform.position);
+		Assert.Equal(new Vector3(3, 1 + 8.246965f, 3), shadow.transform.position);
+		Assert.Equal(-Vector3.up, shadow.transform.forward);
+	}
+
+	[Theory]
+	[InlineData("signal", 0.5f, 0.75f)]
+	[InlineData("Untagged", 0.7f, 1f)]
+	public void LightsPulseTheirFlare(string tag, float top, float speed)
+	{
+		Host.Reset();
+		LightBLink blink = Host.Add<LightBLink>("Light");
+		blink.tag = tag;
+		blink.flare = blink.gameObject.AddComponent<LensFlare>();
+		blink.flare.brightness = 0f;
+		Host.Frames(4, 0.1f);
+		Assert.Equal(0.4f * speed, blink.flare.brightness, 3);
+		float max = 0f;
+		for (int i = 0; i < 40; i++) { Host.Frames(1, 0.05f); if (blink.flare.brightness > max) max = blink.flare.brightness; }
+		Assert.True(max >= top && max < top + 0.06f);
+		Assert.True(blink.flare.brightness < max);
+	}
+
+	[Fact]
+	public void MoversMoveAndTrafficColliderIgnoresClosedRoads()
+	{
+		Host.Reset();
+		ThieftCarControl thief = Host.Add<ThieftCarControl>("Thief");
+		MoveSomething mover = Host.Add<MoveSomething>("Mover");
+		TrafficCarColliderControl car = Host.Add<TrafficCarColliderControl>("Car");
+		car.gameObject.AddComponent<Collider>();
+		car.gameObject.AddComponent<Renderer>();
+		car.gameObject.AddComponent<TrafficCarRandomBodyColor>().bodyUVTexture = new[] { new Texture2D(1, 1) };
+		Host.Seconds(1f);
+		Assert.Equal(7f, thief.transform.position.z, 2);
+		Assert.Equal(-50f, mover.transform.position.z, 2);
+		Assert.NotNull(car.renderer.material.mainTexture);
+		GameObject closed = new GameObject("Closed");
+		closed.tag = "ZZRoadClosed";
+		Host.Enter(car, closed);
+		Assert.Contains("IgnoreCollision Car Closed", Host.Log);
+	}
+
+	[Fact]
+	public void WatchTheTrafficButtonsToggleCamerasAndRestart()
+	{
+		Host.Reset();
+		Application.LoadLevel("04NewCityLow");
+		WatchTheTraffic watch = Host.Add<WatchTheTraffic>("Watch");
+		watch.camera2 = new GameObject("Cam2").AddComponent<Camera>();
+		watch.camCar = new GameObject("CamCar").AddComponent<Camera>();
+		Input.mousePosition = new Vector3(20, 720 - 100, 0);
+		Input.SetMouseButton(0, true);
+		Host.Frames(1);
+		Assert.False(watch.camera2.enabled);
+		Input.SetMouseButton(0, false);
+		Input.mousePosition = new Vector3(20, 720 - 35, 0);
+		Input.SetMouseButton(0, true);
+		Host.Frames(1);
+		Assert.True(watch == null);
+	}
+}
