@@ -178,4 +178,72 @@ public class CameraKitTests
 		analytics.SendMessage("OnApplicationQuit");
 		Assert.Contains("StopSession", Host.Log);
 	}
+
+	[Fact]
+	public void KeysPanIn2DWithinTheLimits()
+	{
+		H_camera kit = Rig();
+		kit.Pan_By_Keyboard = kit.Pan_2D = kit.Pan_Limit = true;
+		kit.Pan_key_Right = KeyCode.E;
+		kit.Pan_Speed = 10;
+		kit.Pan_Limit_X_min_max = new Vector2(-1, 1);
+		kit.Pan_Limit_Y_min_max = new Vector2(-1, 1);
+		kit.gameObject.SetActive(true);
+		Input.SetKey(KeyCode.E, true);
+		Host.Frames(1);
+		Assert.True(kit.transform.position.x > 0f);
+		Host.Seconds(2f);
+		Assert.Equal(1f, kit.transform.position.x, 3);
+	}
+
+	[Fact]
+	public void SampleKeysSwitchCamerasLockControlAndShake()
+	{
+		H_camera kit = Rig(4);
+		Sample sample = kit.gameObject.AddComponent<Sample>();
+		sample.Cursor3D = new GameObject("Cursor");
+		sample.DriftingTruck = new GameObject("Truck");
+		kit.gameObject.SetActive(true);
+		Input.SetKey(KeyCode.Alpha3, true);
+		Host.Frames(1);
+		Assert.Equal(2, H_camera.ActiveCamera);
+		Input.SetKey(KeyCode.Q, true);
+		Host.Frames(1);
+		Assert.True(H_camera.LockCameraControl);
+		Quaternion before = kit.CameraList[2].transform.localRotation;
+		Input.SetKey(KeyCode.Space, true);
+		Host.Frames(5);
+		Assert.NotEqual(before, kit.CameraList[2].transform.localRotation);
+		Assert.NotEqual(0f, sample.DriftingTruck.transform.eulerAngles.y);
+		H_camera.LockCameraControl = false;
+	}
+
+	[Fact]
+	public void MathLimitsFlowsAndFades()
+	{
+		Host.Reset();
+		float v = 5f;
+		H_math.Limit(ref v, 0f, 2f);
+		Assert.Equal(2f, v);
+		Host.Frames(1, 0.01f);
+		float f = 0f;
+		H_math.Flow(ref f, 10f, 1, 2);
+		Assert.True(f > 0f && f < 10f);
+		float g = 0f;
+		H_math.Fade(ref g, 1f, 50f);
+		Assert.Equal(0.5f, g, 3);
+	}
+
+	[Fact]
+	public void ManualJoystickOnlyInTheWindowsPlayer()
+	{
+		Host.Reset();
+		ManualControl manual = Host.Add<ManualControl>("Manual");
+		manual.Joystick = manual.gameObject.AddComponent<EasyJoystick>();
+		Input.SetAxis("Horizontal", 1f);
+		Host.Frames(1);
+		bool windows = Application.platform == RuntimePlatform.WindowsPlayer;
+		Assert.Equal(!windows, manual.Joystick.visible);
+		Assert.Equal(windows ? 1f : 0f, manual.Joystick.JoystickAxis.x);
+	}
 }
