@@ -86,8 +86,6 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines) if (c.name == methodName) c.done = true;
 		}
 
-		public void StopAllCoroutines() { foreach (Coroutine c in coroutines) c.done = true; }
-
 		public static void print(object message) { Debug.Log(message); }
 	}
 }

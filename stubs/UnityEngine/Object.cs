@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Object: names, destroy (delayed in a frame), instantiate (deep clone) and load-survival.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 

@@ -26,7 +26,6 @@ namespace UnityEngine
 		static System.Random generator = new System.Random(currentSeed);
 
 		public static int seed { get { return currentSeed; } set { currentSeed = value; generator = new System.Random(value); } }
-		public static float value { get { return (float)generator.NextDouble(); } }
 
 		// Integers: max excluded (min when max is not above it); floats: both ends included.
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }

@@ -31,8 +31,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 		public Vector3 localScale { get { return scale; } set { scale = value; } }
