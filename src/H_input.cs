@@ -215,6 +215,10 @@ void LateUpdate ()
 	}
 	
 	
+	Vector2 mouse = new Vector2 (Input.mousePosition.x, Input.mousePosition.y) * DivMultiplayer;
+	Mouse_Move_delta = mouse - MMcoord;
+	MMcoord = mouse;
+	
 	if (Accelerometr) {
 		float tilt = Input.acceleration.x * 2f;
 		if (Mathf.Abs (tilt) > 0.15f) {
