@@ -8,6 +8,7 @@ public class CameraKitTests
 	{
 		Host.Reset();
 		H_camera.LockCameraControl = false;
+		H_input.Moving = new bool[2];
 		GameObject pivot = new GameObject("Pivot");
 		GameObject rig = new GameObject("Rig");
 		rig.SetActive(false);
@@ -245,5 +246,114 @@ public class CameraKitTests
 		bool windows = Application.platform == RuntimePlatform.WindowsPlayer;
 		Assert.Equal(!windows, manual.Joystick.visible);
 		Assert.Equal(windows ? 1f : 0f, manual.Joystick.JoystickAxis.x);
+	}
+
+	static System.Reflection.FieldInfo shake = typeof(H_camera).GetField("CamShk", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+	[Fact]
+	public void MouseFingerKeysAndPadRotateWithinTheLimits()
+	{
+		H_camera kit = Rig();
+		kit.Rot_Speed = 100;
+		kit.Rot_By_MouseMove = kit.Rot_By_LMB_or_Finger = kit.Rot_By_Keyboard = kit.Rot_Limited_X = true;
+		kit.Rot_key_Up = KeyCode.W;
+		kit.Rot_Limit_X_value = 20;
+		kit.gameObject.SetActive(true);
+		Host.Frames(1);
+		Input.mousePosition = new Vector3(128, 0, 0);
+		Host.Frames(2);
+		Assert.Equal(10f, kit.Rot_Z, 3);
+		Input.touches = new[] { new Touch(0, new Vector2(0, 300), TouchPhase.Began) };
+		Host.Frames(1);
+		Input.touches = new[] { new Touch(0, new Vector2(128, 300), TouchPhase.Moved) };
+		Host.Frames(3);
+		Assert.Equal(20f, kit.Rot_Z, 3);
+		Input.touches = new Touch[0];
+		Input.SetKey(KeyCode.W, true);
+		Host.Frames(5);
+		Assert.Equal(367.5f, kit.Rot_X, 3);
+		Host.Seconds(1f);
+		Assert.Equal(380f, kit.Rot_X, 3);
+		Assert.Equal(20f, kit.CameraList[0].transform.parent.eulerAngles.x, 2);
+		kit.Rot_By_Gamepad_LStick = true;
+		Input.SetAxis("Horizontal", 1f);
+		Host.Frames(20);
+		Assert.Equal(350f, kit.Rot_Z, 3);
+	}
+
+	[Fact]
+	public void ShakesAddUpToTheMaximumAndDecay()
+	{
+		H_camera kit = Rig();
+		shake.SetValue(null, 0f);
+		kit.gameObject.SetActive(true);
+		H_camera.ShakeOnce(30);
+		H_camera.ShakeOnce();
+		H_camera.ShakeRegular();
+		Assert.Equal(60f, shake.GetValue(null));
+		H_camera.ShakeOnce(50);
+		Quaternion still = kit.CameraList[0].transform.localRotation;
+		Host.Frames(1);
+		Assert.Equal(79f, (float)shake.GetValue(null), 3);
+		Assert.NotEqual(still, kit.CameraList[0].transform.localRotation);
+		Host.Seconds(2f);
+		Assert.Equal(0f, shake.GetValue(null));
+		H_camera.ShakeRegular();
+		Assert.Equal(20f, shake.GetValue(null));
+		shake.SetValue(null, 0f);
+	}
+
+	[Fact]
+	public void InHandCameraSwaysWithinItsAmplitude()
+	{
+		H_camera kit = Rig();
+		shake.SetValue(null, 0f);
+		kit.InHand_Mode = true;
+		kit.InHand_Amplituda = 1;
+		kit.gameObject.SetActive(true);
+		Host.Seconds(2f);
+		Vector3 p = kit.CameraList[1].transform.localPosition;
+		Assert.NotEqual(Vector3.zero, p);
+		Assert.True(Mathf.Abs(p.x) <= 1f && Mathf.Abs(p.y) <= 1f && Mathf.Abs(p.z) <= 1f);
+	}
+
+	[Fact]
+	public void CursorHidesAndShowsUnlessTheKitDrawsItsOwn()
+	{
+		H_camera kit = Rig();
+		H_input input = kit.GetComponent<H_input>();
+		kit.gameObject.SetActive(true);
+		H_input.Hide_Cursor();
+		Assert.False(Screen.showCursor);
+		H_input.Show_Cursor();
+		Assert.True(Screen.showCursor);
+		input.Use_Own_Cursor = true;
+		input.CursorTex = new Texture2D(16, 16) { name = "arrow" };
+		H_input.Hide_Cursor();
+		H_input.Show_Cursor();
+		Host.Frames(1);
+		Assert.False(Screen.showCursor);
+		Assert.Contains("GUI.Label arrow", Host.Log);
+	}
+
+	[Theory]
+	[InlineData(MouseLook.RotationAxes.MouseXAndY, 300f)]
+	[InlineData(MouseLook.RotationAxes.MouseX, 0f)]
+	public void MouseLookTurnsInItsAxisModes(MouseLook.RotationAxes axes, float pitch)
+	{
+		Host.Reset();
+		DialogUI.ended = true;
+		MouseLook look = Host.Add<MouseLook>("Look");
+		look.gameObject.AddComponent<Rigidbody>();
+		look.axes = axes;
+		Input.SetAxis("Mouse X", 2f);
+		Input.SetAxis("Mouse Y", 10f);
+		Host.Seconds(2f);
+		Assert.Equal(Quaternion.identity, look.transform.localRotation);
+		Host.Frames(2);
+		Assert.Equal(60f, look.transform.localEulerAngles.y, 2);
+		Assert.Equal(pitch, look.transform.localEulerAngles.x, 2);
+		Assert.True(look.rigidbody.freezeRotation);
+		DialogUI.ended = false;
 	}
 }
