@@ -9,6 +9,8 @@ public class CameraKitTests
 		Host.Reset();
 		H_camera.LockCameraControl = false;
 		H_input.Moving = new bool[2];
+		foreach (System.Reflection.FieldInfo f in typeof(H_camera).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static))
+			if (f.FieldType == typeof(float)) f.SetValue(null, 0f);
 		GameObject pivot = new GameObject("Pivot");
 		GameObject rig = new GameObject("Rig");
 		rig.SetActive(false);
@@ -25,6 +27,15 @@ public class CameraKitTests
 		rig.AddComponent<H_math>();
 		rig.AddComponent<H_Gamepad>();
 		return kit;
+	}
+
+	// The kit's sample scene: the rig with its 3D cursor and drifting truck.
+	static Sample Demo(int cameras)
+	{
+		Sample sample = Rig(cameras).gameObject.AddComponent<Sample>();
+		sample.Cursor3D = new GameObject("Cursor");
+		sample.DriftingTruck = new GameObject("Truck");
+		return sample;
 	}
 
 	[Fact]
@@ -200,10 +211,8 @@ public class CameraKitTests
 	[Fact]
 	public void SampleKeysSwitchCamerasLockControlAndShake()
 	{
-		H_camera kit = Rig(4);
-		Sample sample = kit.gameObject.AddComponent<Sample>();
-		sample.Cursor3D = new GameObject("Cursor");
-		sample.DriftingTruck = new GameObject("Truck");
+		Sample sample = Demo(4);
+		H_camera kit = sample.GetComponent<H_camera>();
 		kit.gameObject.SetActive(true);
 		Input.SetKey(KeyCode.Alpha3, true);
 		Host.Frames(1);
@@ -285,7 +294,6 @@ public class CameraKitTests
 	public void ShakesAddUpToTheMaximumAndDecay()
 	{
 		H_camera kit = Rig();
-		shake.SetValue(null, 0f);
 		kit.gameObject.SetActive(true);
 		H_camera.ShakeOnce(30);
 		H_camera.ShakeOnce();
@@ -300,14 +308,12 @@ public class CameraKitTests
 		Assert.Equal(0f, shake.GetValue(null));
 		H_camera.ShakeRegular();
 		Assert.Equal(20f, shake.GetValue(null));
-		shake.SetValue(null, 0f);
 	}
 
 	[Fact]
 	public void InHandCameraSwaysWithinItsAmplitude()
 	{
 		H_camera kit = Rig();
-		shake.SetValue(null, 0f);
 		kit.InHand_Mode = true;
 		kit.InHand_Amplituda = 1;
 		kit.gameObject.SetActive(true);
@@ -355,5 +361,31 @@ public class CameraKitTests
 		Assert.Equal(pitch, look.transform.localEulerAngles.x, 2);
 		Assert.True(look.rigidbody.freezeRotation);
 		DialogUI.ended = false;
+	}
+
+	[Fact]
+	public void TapClicksTheCursorFollowsThePlanePointAndTiltRolls()
+	{
+		Sample sample = Demo(1);
+		H_camera kit = sample.GetComponent<H_camera>();
+		kit.GetComponent<H_input>().Accelerometr = true;
+		kit.CameraList[0].transform.parent.position = new Vector3(5, 10, 3);
+		kit.Rot_X = 90;
+		kit.gameObject.SetActive(true);
+		Host.Frames(1);
+		Input.mousePosition = new Vector3(640, 360, 0);
+		Input.acceleration = new Vector3(0.3f, 0, 0);
+		Input.touches = new[] { new Touch(0, new Vector2(640, 360), TouchPhase.Began) };
+		Host.Frames(1);
+		Assert.True(H_input.Down[0] && !H_input.Click[0]);
+		Input.touches = new[] { new Touch(0, new Vector2(640, 360), TouchPhase.Ended) };
+		Host.Frames(1);
+		Assert.True(H_input.Up[0] && H_input.Click[0]);
+		Vector3 p = sample.Cursor3D.transform.position;
+		Assert.True(Mathf.Abs(p.x - 5) < 0.001f && Mathf.Abs(p.y) < 0.001f && Mathf.Abs(p.z - 3) < 0.001f);
+		Input.touches = new Touch[0];
+		Host.Frames(1);
+		Assert.False(H_input.Click[0]);
+		Assert.Equal(-2.4f, kit.Rot_Y, 3);
 	}
 }
