@@ -388,4 +388,26 @@ public class CameraKitTests
 		Assert.False(H_input.Click[0]);
 		Assert.Equal(-2.4f, kit.Rot_Y, 3);
 	}
+
+	[Fact]
+	public void FingerPansIn3DAndPadZoomsWithSmoothing()
+	{
+		H_camera kit = Rig();
+		kit.Pan_By_LMB_or_Finger = kit.Smooth_Camera = kit.Zoom_Gamepad_Left_Stick = true;
+		kit.Pan_Speed = 10;
+		kit.SmoothPowerMin1 = 4;
+		kit.gameObject.SetActive(true);
+		Input.touches = new[] { new Touch(0, new Vector2(0, 300), TouchPhase.Began) };
+		Host.Frames(1);
+		Input.touches = new[] { new Touch(0, new Vector2(128, 428), TouchPhase.Moved) };
+		Input.SetAxis("Vertical", 1f);
+		Host.Frames(3);
+		Assert.True(kit.transform.position.x < 0f && kit.transform.position.x > -1f);
+		Assert.Equal(-1f, kit.PaningZ, 3);
+		Assert.Equal(10.12f, kit.Zoom, 3);
+		Host.Seconds(2f);
+		Assert.True(Vector3.Distance(new Vector3(-1, 0, -1), kit.transform.position) < 0.001f);
+		Assert.Equal(14.12f, kit.Zoom, 3);
+		Assert.True(kit.CameraList[0].transform.localPosition.z > -14.12f && kit.CameraList[0].transform.localPosition.z < -13f);
+	}
 }
