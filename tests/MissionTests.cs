@@ -129,6 +129,8 @@ public class MissionTests
 		MissionSystem.moveCars = false;
 		Host.Frames(1);
 		Assert.Equal(new Vector3(109, 2, 177), mission.car7.transform.position);
+		Assert.Equal(180f, mission.car7.transform.eulerAngles.y, 2);
+		Assert.Equal(215f, mission.levelTime);
 		Assert.Equal(1, MissionSystem.currentLevelPhase);
 		Assert.True(MissionSystem.moveCars && intro.uiroot.activeSelf && intro.steeringWheel.activeSelf && !intro.playerModel.activeSelf);
 		Assert.False(mission.animationCamera.enabled);
@@ -143,6 +145,9 @@ public class MissionTests
 		MissionSystem mission = City(12, out player);
 		mission.taxiTrigger.name = "SetTrafficTrigger";
 		Host.Frames(1);
+		Assert.Equal(new Vector3(-74, 3, -107), mission.car7.transform.position);
+		Assert.Equal(90f, mission.car7.transform.eulerAngles.y, 2);
+		Assert.Equal(50f, mission.levelTime);
 		Assert.True(mission.arrowHead.activeSelf);
 		for (int fare = 0; fare < 7; fare++)
 		{
