@@ -122,8 +122,7 @@ public class CameraKitTests
 	public void MouseOrbitCirclesTheCarAtItsDistance()
 	{
 		Host.Reset();
-		GameObject car = new GameObject("Car");
-		car.tag = "car";
+		GameObject car = Host.Other("Car", "car");
 		car.transform.position = new Vector3(5, 0, 5);
 		MouseOrbit orbit = Host.Add<MouseOrbit>("Orbit");
 		orbit.transform.eulerAngles = new Vector3(100, 30, 0);

@@ -57,6 +57,14 @@ public static class Host
 	public static UILabel Label(string name = "label") { return Add<UILabel>(name); }
 	public static UISprite Sprite(string name = "sprite") { return Add<UISprite>(name); }
 
+	// The other party of a contact, or any object found by its tag.
+	public static GameObject Other(string name, string tag = "Untagged")
+	{
+		GameObject go = new GameObject(name);
+		go.tag = tag;
+		return go;
+	}
+
 	public static Camera MainCamera()
 	{
 		GameObject go = new GameObject("Main Camera");

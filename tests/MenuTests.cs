@@ -360,8 +360,7 @@ public class MenuTests
 
 	static GameObject Music()
 	{
-		GameObject music = new GameObject("ZZMusic");
-		music.tag = "ZZMusic";
+		GameObject music = Host.Other("ZZMusic", "ZZMusic");
 		music.AddComponent<DontDestroyObjectOnLoad>();
 		return music;
 	}

@@ -37,13 +37,6 @@ public class MissionTests
 		return mission;
 	}
 
-	static GameObject Trigger(string name, string tag = "Untagged")
-	{
-		GameObject go = new GameObject(name);
-		go.tag = tag;
-		return go;
-	}
-
 	[Fact]
 	public void LevelThreeRunsPhaseByPhaseAndSavesScoreAndMoney()
 	{
@@ -54,14 +47,14 @@ public class MissionTests
 		Assert.Equal(new Vector3(-45, 2, -144), mission.car7.transform.position);
 		Assert.True(mission.level3[0].activeSelf && MissionSystem.moveCars && !MissionSystem.isAmbulance);
 		Assert.False(GameObject.Find("LevelEndMenu") != null);
-		Host.Enter(player, Trigger("SetTrafficTrigger"));
+		Host.Enter(player, Host.Other("SetTrafficTrigger"));
 		Host.Frames(1);
 		Assert.False(mission.level3[0].activeSelf);
 		Assert.True(mission.level3[1].activeSelf);
-		Host.Enter(player, Trigger("PointTrigger"));
+		Host.Enter(player, Host.Other("PointTrigger"));
 		Assert.Equal(20, PlayerTriggerControl.bonusAmount);
 		Host.Seconds(10f);
-		Host.Enter(player, Trigger("LevelEndTrigger"));
+		Host.Enter(player, Host.Other("LevelEndTrigger"));
 		int left = Mathf.FloorToInt(mission.levelTime);
 		Host.Seconds(5f);
 		Assert.True(mission.levelEndMenu.activeSelf);
@@ -83,7 +76,7 @@ public class MissionTests
 		foreach (string step in steps.Split(' '))
 		{
 			Assert.False(mission.levelEndMenu.activeSelf);
-			if (step[0] == 'T' || step[0] == 'E') Host.Enter(player, Trigger(step[0] == 'T' ? "SetTrafficTrigger" : "LevelEndTrigger"));
+			if (step[0] == 'T' || step[0] == 'E') Host.Enter(player, Host.Other(step[0] == 'T' ? "SetTrafficTrigger" : "LevelEndTrigger"));
 			Host.Frames(2);
 			string shown = "";
 			for (int i = 0; i < objects.Length; i++) if (objects[i].activeSelf) shown += i;
@@ -174,19 +167,19 @@ public class MissionTests
 		string[] sprites = { "sag-don", "duz", "sol-don", "sol-u-cekme", "sag-u-cekme", "parking" };
 		for (int i = 0; i < zones.Length; i++)
 		{
-			Host.Enter(player, Trigger(zones[i]), "OnTriggerStay");
+			Host.Enter(player, Host.Other(zones[i]), "OnTriggerStay");
 			Assert.Equal(sprites[i], player.sprtTurning.spriteName);
 			Assert.True(player.sprtTurning.enabled);
-			Host.Enter(player, Trigger(zones[i]), "OnTriggerExit");
+			Host.Enter(player, Host.Other(zones[i]), "OnTriggerExit");
 			Assert.False(player.sprtTurning.enabled || player.lblTurnMeter.enabled);
 		}
-		Host.Enter(player, Trigger("ZZMovementLeft"), "OnTriggerStay");
+		Host.Enter(player, Host.Other("ZZMovementLeft"), "OnTriggerStay");
 		Assert.True(player.lblTurnMeter.enabled);
-		Host.Enter(player, Trigger("ZZMovement30"), "OnTriggerStay");
+		Host.Enter(player, Host.Other("ZZMovement30"), "OnTriggerStay");
 		Assert.Equal("30 m", player.lblTurnMeter.text);
-		Host.Enter(player, Trigger("ZZMovement0"), "OnTriggerStay");
+		Host.Enter(player, Host.Other("ZZMovement0"), "OnTriggerStay");
 		Assert.Equal("", player.lblTurnMeter.text);
-		Host.Enter(player, Trigger("PointTrigger"));
+		Host.Enter(player, Host.Other("PointTrigger"));
 		Assert.True(player.bonusCoin.activeSelf);
 		Host.Seconds(0.9f);
 		Assert.True(player.bonusCoin.activeSelf);
@@ -207,7 +200,7 @@ public class MissionTests
 		circle.adjustX = 1;
 		new GameObject("GameOverGuy").AddComponent<Animation>();
 		Host.Frames(1);
-		Host.Enter(player, Trigger("Truck", "ZZCar"));
+		Host.Enter(player, Host.Other("Truck", "ZZCar"));
 		Host.Frames(3);
 		Assert.True(mission.gameoverMenu.activeSelf && mission.gameOverCamera.activeSelf && mission.btnFreeMoney.activeSelf);
 		Assert.Equal(new Vector3(0, 9, 0), GameObject.Find("Smoke").transform.position);
@@ -274,7 +267,7 @@ public class MissionTests
 		ParkControl park = Host.Wire<ParkControl>();
 		park.gameObject.AddComponent<Renderer>();
 		park.greenTexture = new Texture2D(2, 2);
-		GameObject player = Trigger("PlayerTrigger");
+		GameObject player = Host.Other("PlayerTrigger");
 		foreach (ParkCheck s in new[] { park.parkSensor1, park.parkSensor2, park.parkSensor3, park.parkSensor4 }) Host.Enter(s, player);
 		Host.Enter(park.parkSensor2, player, "OnTriggerExit");
 		Host.Frames(1);
@@ -345,13 +338,13 @@ public class MissionTests
 	public void GameFlowMovesItsTriggerThroughThreeWaypoints()
 	{
 		Host.Reset();
-		GameObject car = Trigger("Car", "car");
+		GameObject car = Host.Other("Car", "car");
 		car.transform.position = new Vector3(0, 0, 190);
 		GameFlow flow = Host.Wire<GameFlow>();
 		Vector3[] points = { new Vector3(2.4f, 0, 197.4f), new Vector3(35, 0, 63), new Vector3(68, 0, 4), new Vector3(68, 0, 4) };
 		foreach (Vector3 p in points)
 		{
-			Host.Enter(flow, Trigger("MissionTrigger"));
+			Host.Enter(flow, Host.Other("MissionTrigger"));
 			Host.Frames(1);
 			Assert.Equal(p, flow.missionTrigger.transform.position);
 			Assert.Equal(car.transform.position, flow.transform.position);
@@ -369,7 +362,7 @@ public class MissionTests
 		ArrowCollider hide = look.gameObject.AddComponent<ArrowCollider>();
 		Host.Frames(1);
 		Assert.Equal(90f, look.transform.eulerAngles.y, 2);
-		Host.Enter(hide, Trigger("Car"));
+		Host.Enter(hide, Host.Other("Car"));
 		Assert.False(look.gameObject.activeSelf);
 	}
 

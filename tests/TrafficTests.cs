@@ -3,13 +3,6 @@ using Xunit;
 
 public class TrafficTests
 {
-	static GameObject Other(string name, string tag = "Untagged")
-	{
-		GameObject go = new GameObject(name);
-		go.tag = tag;
-		return go;
-	}
-
 	// A lane car with its four front sensors as children.
 	static ZZTrafficCarController LaneCar()
 	{
@@ -34,15 +27,15 @@ public class TrafficTests
 	{
 		Host.Reset();
 		ZZTrafficCarController car = LaneCar();
-		GameObject area = Other("Area", "ZZTrafficArea"), other = Other("Car", "ZZCar");
+		GameObject area = Host.Other("Area", "ZZTrafficArea"), other = Host.Other("Car", "ZZCar");
 		Assert.Equal(0f, Step(car), 3);
 		Host.Enter(car, area);
 		Assert.Equal(8f, Step(car), 3);
 		Host.Enter(car.sensor_front_slowLevel1.GetComponent<ZZTrafficCar_Sensor_Front_Slow_Level1>(), other);
-		Host.Enter(car.sensor_front_slowLevel1.GetComponent<ZZTrafficCar_Sensor_Front_Slow_Level1>(), Other("Wall"));
+		Host.Enter(car.sensor_front_slowLevel1.GetComponent<ZZTrafficCar_Sensor_Front_Slow_Level1>(), Host.Other("Wall"));
 		Step(car);
 		Assert.Equal(6f, Step(car), 3);
-		Host.Enter(car, Other("ZZSpeedZoneFast"));
+		Host.Enter(car, Host.Other("ZZSpeedZoneFast"));
 		Step(car);
 		Assert.Equal(9f, Step(car), 3);
 		Host.Enter(car.sensor_front_slowLevel2.GetComponent<ZZTrafficCar_Sensor_Front_Slow_Level2>(), other);
@@ -52,8 +45,8 @@ public class TrafficTests
 		Step(car);
 		Assert.Equal(0f, Step(car), 3);
 		Host.Enter(car.sensor_front_stop.GetComponent<ZZTrafficCar_Sensor_Front_Stop>(), other, "OnTriggerExit");
-		Host.Enter(car, Other("ZZSpeedZoneFast"), "OnTriggerExit");
-		Host.Enter(car, Other("ZZSpeedZoneSlow"));
+		Host.Enter(car, Host.Other("ZZSpeedZoneFast"), "OnTriggerExit");
+		Host.Enter(car, Host.Other("ZZSpeedZoneSlow"));
 		Step(car);
 		Assert.Equal(2f, Step(car), 3);
 		Host.Enter(car, area, "OnTriggerExit");
@@ -67,12 +60,12 @@ public class TrafficTests
 		Host.Reset();
 		ZZTrafficCarController car = LaneCar();
 		car.rotationSpeed = 100;
-		GameObject turn = Other("Turn", "ZZTurn");
+		GameObject turn = Host.Other("Turn", "ZZTurn");
 		turn.AddComponent<Renderer>();
 		ZZTrafficTurningControl junction = turn.AddComponent<ZZTrafficTurningControl>();
 		junction.goToNext = new GameObject("Exit");
 		junction.goToNext.transform.eulerAngles = new Vector3(0, 90, 0);
-		GameObject stab = Other("Stab", "ZZStabilize");
+		GameObject stab = Host.Other("Stab", "ZZStabilize");
 		stab.AddComponent<Renderer>();
 		ZZTrafficRoadStabilizer stabilizer = stab.AddComponent<ZZTrafficRoadStabilizer>();
 		stabilizer.turnEnd = new GameObject("End");
@@ -80,7 +73,7 @@ public class TrafficTests
 		stabilizer.turnEnd.transform.eulerAngles = new Vector3(0, 180, 0);
 		Host.Frames(1);
 		Assert.False(turn.GetComponent<Renderer>().enabled || stab.GetComponent<Renderer>().enabled);
-		Host.Enter(car, Other("Area", "ZZTrafficArea"));
+		Host.Enter(car, Host.Other("Area", "ZZTrafficArea"));
 		Host.Enter(car, turn);
 		Assert.False(car.sensor_front_stop.activeSelf);
 		Host.Frames(1);
@@ -122,10 +115,10 @@ public class TrafficTests
 		Host.Seconds(1f);
 		Assert.Equal(10f, car.transform.position.z, 2);
 		Assert.NotEqual(0f, car.tires[0].transform.localEulerAngles.x);
-		Host.Enter(trigger, Other("PlayerTrigger"));
+		Host.Enter(trigger, Host.Other("PlayerTrigger"));
 		Assert.Equal(0f, car.speed);
 		Assert.False(car.canRotate);
-		Host.Enter(trigger, Other("PlayerTrigger"), "OnTriggerExit");
+		Host.Enter(trigger, Host.Other("PlayerTrigger"), "OnTriggerExit");
 		Assert.Equal(5f, car.speed);
 	}
 
@@ -139,11 +132,11 @@ public class TrafficTests
 		area.cars[0].transform.position = new Vector3(1, 2, 3);
 		Host.Frames(1);
 		Assert.False(area.cars[0].activeSelf);
-		Host.Enter(areas, Other("AREA1"));
+		Host.Enter(areas, Host.Other("AREA1"));
 		Host.Frames(1);
 		Assert.True(area.cars[0].activeSelf);
 		area.cars[0].transform.position = new Vector3(9, 9, 9);
-		Host.Enter(areas, Other("AREA1"), "OnTriggerExit");
+		Host.Enter(areas, Host.Other("AREA1"), "OnTriggerExit");
 		Host.Frames(1);
 		Assert.False(area.cars[0].activeSelf);
 		Assert.Equal(new Vector3(1, 2, 3), area.cars[0].transform.position);
@@ -158,7 +151,7 @@ public class TrafficTests
 		Host.Seconds(1f);
 		Assert.Contains("Animation.Play walk", Host.Log);
 		Assert.Equal(10f, walker.transform.localEulerAngles.y, 2);
-		Host.Enter(walker, Other("Car", "ZZCar"));
+		Host.Enter(walker, Host.Other("Car", "ZZCar"));
 		Vector3 at = walker.transform.position;
 		Host.Seconds(1f);
 		Assert.Contains("Animation.Play death backward", Host.Log);
@@ -169,7 +162,7 @@ public class TrafficTests
 	public void SkyboxFollowsTheCarAndHidesInLowQuality()
 	{
 		Host.Reset();
-		GameObject car = Other("Car", "car");
+		GameObject car = Host.Other("Car", "car");
 		car.transform.position = new Vector3(4, 1, 6);
 		SkyboxFollow sky = Host.Add<SkyboxFollow>("Sky");
 		Host.Frames(2);
@@ -256,8 +249,7 @@ public class SceneryTests
 	public void LowSkyboxAndBlobShadowFollow()
 	{
 		Host.Reset();
-		GameObject car = new GameObject("Car");
-		car.tag = "car";
+		GameObject car = Host.Other("Car", "car");
 		car.transform.position = new Vector3(3, 1, 3);
 		SkyboxFollowLow sky = Host.Add<SkyboxFollowLow>("Sky");
 		BlobShadowController shadow = Host.Add<BlobShadowController>("Shadow");
@@ -300,8 +292,7 @@ public class SceneryTests
 		Assert.Equal(7f, thief.transform.position.z, 2);
 		Assert.Equal(-50f, mover.transform.position.z, 2);
 		Assert.NotNull(car.renderer.material.mainTexture);
-		GameObject closed = new GameObject("Closed");
-		closed.tag = "ZZRoadClosed";
+		GameObject closed = Host.Other("Closed", "ZZRoadClosed");
 		Host.Enter(car, closed);
 		Assert.Contains("IgnoreCollision Car Closed", Host.Log);
 	}
