@@ -291,7 +291,13 @@ public class SceneryTests
 		Host.Seconds(1f);
 		Assert.Equal(7f, thief.transform.position.z, 2);
 		Assert.Equal(-50f, mover.transform.position.z, 2);
-		Assert.NotNull(car.renderer.material.mainTexture);
+		Texture picked = car.renderer.material.mainTexture;
+		Assert.NotNull(picked);
+		GameObject copy = (GameObject)Object.Instantiate(car.gameObject);
+		copy.GetComponent<TrafficCarRandomBodyColor>().bodyUVTexture = new[] { new Texture2D(1, 1) };
+		Host.Frames(1);
+		Assert.Same(picked, car.renderer.material.mainTexture);
+		Assert.NotSame(picked, copy.renderer.material.mainTexture);
 		GameObject closed = Host.Other("Closed", "ZZRoadClosed");
 		Host.Enter(car, closed);
 		Assert.Contains("IgnoreCollision Car Closed", Host.Log);

@@ -84,7 +84,17 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		public Material[] materials = { new Material(null) };
+		Material[] sharedMaterials = { new Material(null) };
+		Renderer materialsOwner;
+		// As in Unity, the first read gives this renderer its own copies (a clone's too), so a change reaches no other renderer.
+		public Material[] materials
+		{
+			get
+			{
+				if (materialsOwner != this) { sharedMaterials = Array.ConvertAll(sharedMaterials, m => m == null ? null : (Material)m.ShallowCopy()); materialsOwner = this; }
+				return sharedMaterials;
+			}
+		}
 		public Material material { get { return materials[0]; } set { materials[0] = value; } }
 	}
 
