@@ -249,11 +249,16 @@ public class CameraKitTests
 		Host.Reset();
 		ManualControl manual = Host.Add<ManualControl>("Manual");
 		manual.Joystick = manual.gameObject.AddComponent<EasyJoystick>();
-		Input.SetAxis("Horizontal", 1f);
+		Input.SetAxis("Horizontal", 0.7f);
+		Input.SetAxis("Vertical", -0.4f);
+		Application.platform = RuntimePlatform.Android;
 		Host.Frames(1);
-		bool windows = Application.platform == RuntimePlatform.WindowsPlayer;
-		Assert.Equal(!windows, manual.Joystick.visible);
-		Assert.Equal(windows ? 1f : 0f, manual.Joystick.JoystickAxis.x);
+		Assert.True(manual.Joystick.visible);
+		Assert.Equal(Vector2.zero, manual.Joystick.JoystickAxis);
+		Application.platform = RuntimePlatform.WindowsPlayer;
+		Host.Frames(1);
+		Assert.False(manual.Joystick.visible);
+		Assert.Equal(new Vector2(0.7f, -0.4f), manual.Joystick.JoystickAxis);
 	}
 
 	static System.Reflection.FieldInfo shake = typeof(H_camera).GetField("CamShk", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);

@@ -12,6 +12,7 @@ using Xunit;
 public static class Host
 {
 	static StringWriter log;
+	static readonly RuntimePlatform player = Application.platform;
 
 	// An empty scene at level 0, no saved prefs, English device, the console captured.
 	public static void Reset(string culture = "en-US")
@@ -21,6 +22,7 @@ public static class Host
 		CultureInfo.CurrentUICulture = new CultureInfo(culture);
 		Screen.width = 1280;
 		Screen.height = 720;
+		Application.platform = player;
 		AudioListener.pause = false;
 		UICamera.hoveredObject = null;
 		log = new StringWriter();

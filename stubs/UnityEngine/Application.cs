@@ -36,15 +36,10 @@ namespace UnityEngine
 			}
 		}
 
-		public static RuntimePlatform platform
-		{
-			get
-			{
-				if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows)) return RuntimePlatform.WindowsPlayer;
-				if (RuntimeInformation.IsOSPlatform(OSPlatform.OSX)) return RuntimePlatform.OSXPlayer;
-				return RuntimePlatform.LinuxPlayer;
-			}
-		}
+		// The player of this machine's OS, unless the host says which player it is.
+		public static RuntimePlatform platform { get; set; } =
+			RuntimeInformation.IsOSPlatform(OSPlatform.Windows) ? RuntimePlatform.WindowsPlayer
+			: RuntimeInformation.IsOSPlatform(OSPlatform.OSX) ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
 
 		// The build's scene list: the paths in ProjectSettings/EditorBuildSettings.asset, in order.
 		static List<string> Scenes
