@@ -60,6 +60,9 @@ public class H_input : MonoBehaviour
 		Use_Own_Cursor = false;
 		Hide_And_Lock_cursor_in_centr = false;
 		DivMultiplayer = 1f / Screen.width;
+		// The mouse moves from where it rests when the input starts.
+		MMcoord = new Vector2 (Input.mousePosition.x, Input.mousePosition.y) * DivMultiplayer;
+		Mouse_Move_delta = Vector2.zero;
 		if (VerticalPlane) {
 			intersPlane = new Plane (Vector3.forward, new Vector3 (0, 0, PlaneIntersectHeight ));
 		} else {

@@ -271,9 +271,12 @@ public class CameraKitTests
 		kit.Rot_By_MouseMove = kit.Rot_By_LMB_or_Finger = kit.Rot_By_Keyboard = kit.Rot_Limited_X = true;
 		kit.Rot_key_Up = KeyCode.W;
 		kit.Rot_Limit_X_value = 20;
+		Input.mousePosition = new Vector3(640, 360, 0);
 		kit.gameObject.SetActive(true);
-		Host.Frames(1);
-		Input.mousePosition = new Vector3(128, 0, 0);
+		Host.Frames(2);
+		Assert.Equal(0f, kit.Rot_Z, 3);
+		Assert.Equal(360f, kit.Rot_X, 3);
+		Input.mousePosition = new Vector3(768, 360, 0);
 		Host.Frames(2);
 		Assert.Equal(10f, kit.Rot_Z, 3);
 		Input.touches = new[] { new Touch(0, new Vector2(0, 300), TouchPhase.Began) };
