@@ -26,7 +26,10 @@ public class GoogleIABEventListener : MonoBehaviour
 	void purchaseSucceededEvent (GooglePurchase purchase)
 	{
 		Debug.Log ("purchaseSucceededEvent: " + purchase.productId);
+		// A money pack gives its money only; an unlock has no money amount.
 		PlayerPrefs.SetInt ("totalMoney", PlayerPrefs.GetInt ("totalMoney") + moneyAmount);
+		if (moneyAmount > 0)
+			return;
 		if (allCars)
 			OpenAllCars ();
 		if (allLevels)

@@ -65,15 +65,21 @@ public class StoreGarageTests
 	}
 
 	[Fact]
-	public void PaidMoneyPacksAddTheirAmount()
+	public void PaidMoneyPacksAddOnlyTheirAmount()
 	{
 		Scene("02Store");
 		PlayerPrefs.SetInt("totalMoney", 500);
 		Store();
+		Host.Click(Host.Add<StoreButtonControl>("btnBuyAllCar").gameObject);
+		Host.Frames(1);
 		Buy("btnBuy01", "20k_money");
 		Assert.Equal(20500, PlayerPrefs.GetInt("totalMoney"));
+		Assert.Equal(0, PlayerPrefs.GetInt("car15"));
+		Host.Click(Host.Add<StoreButtonControl>("btnNoAds").gameObject);
+		Host.Frames(1);
 		Buy("btnBuy03", "100k_money");
 		Assert.Equal(120500, PlayerPrefs.GetInt("totalMoney"));
+		Assert.Equal(0, PlayerPrefs.GetInt("noads"));
 	}
 
 	[Fact]
