@@ -143,6 +143,7 @@ public class MissionSystem : MonoBehaviour {
 		}else if(currentLevel == 1){
 			if(currentLevelPhase == 0){
 				if(!updateOnce){
+					isAmbulance = true;
 					levelTime = 200;
 					levelTimes[1] = 200;
 					levelStarted = true;

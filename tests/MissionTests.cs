@@ -87,7 +87,7 @@ public class MissionTests
 	}
 
 	[Theory]
-	[InlineData(1, 22.6f, 2, -164, 0, 200, null, "0 T1 T12 T23 T34 T45 E45")]
+	[InlineData(1, 22.6f, 2, -164, 0, 200, true, "0 T1 T12 T23 T34 T45 E45")]
 	[InlineData(3, 18, 2, -147, 0, 100, true, "0 T1 T2 T23 T34 E34")]
 	[InlineData(4, -45, 2, -144, 0, 170, false, "0 T1 T2 T3 E3")]
 	[InlineData(5, 92.5f, 2, 194, 90, 160, false, "0 T01 T1 T12 T23 T34 T45 T56 E56")]
@@ -97,16 +97,16 @@ public class MissionTests
 	[InlineData(9, -45.4f, 3, -218, 0, 61, false, "0 E0")]
 	[InlineData(10, -21, 3, 9, 90, 200, false, "01 T012 T0123 T034 T045 T056 T056")]
 	[InlineData(11, -21, 3, -223, 90, 120, false, "01 T012 T023 T034 T045 T0456 T0456")]
-	public void EachLevelStartsInPlaceAndRunsItsPhases(int level, float x, float y, float z, float yaw, int time, bool? ambulance, string steps)
+	public void EachLevelStartsInPlaceAndRunsItsPhases(int level, float x, float y, float z, float yaw, int time, bool ambulance, string steps)
 	{
 		PlayerTriggerControl player;
 		MissionSystem mission = City(level, out player);
-		MissionSystem.isAmbulance = ambulance != true;
+		MissionSystem.isAmbulance = !ambulance;
 		Host.Frames(1);
 		Assert.Equal(new Vector3(x, y, z), mission.car7.transform.position);
 		Assert.Equal(yaw, mission.car7.transform.eulerAngles.y, 2);
 		Assert.Equal(time + 15f, mission.levelTime);
-		if (ambulance != null) Assert.Equal(ambulance, MissionSystem.isAmbulance);
+		Assert.Equal(ambulance, MissionSystem.isAmbulance);
 		Play(mission, player, level, steps);
 	}
 
