@@ -27,11 +27,17 @@ public class StoreGarageTests
 		return p;
 	}
 
-	// The billing service answers paid: the test plays the manager's success event for the last purchase asked.
-	static void Buy(string button, string sku)
+	// A store button clicked, and the frame in which the store acts on it.
+	static void Press(string button)
 	{
 		Host.Click(Host.Add<StoreButtonControl>(button).gameObject);
 		Host.Frames(1);
+	}
+
+	// The billing service answers paid: the test plays the manager's success event for the last purchase asked.
+	static void Buy(string button, string sku)
+	{
+		Press(button);
 		Assert.Contains("purchaseProduct " + sku + "\n", Host.Log);
 		Assert.False(StoreButtonControl.storeBuyButtonClicked);
 		GoogleIABManager.purchaseSucceeded(Purchase(sku));
@@ -70,13 +76,11 @@ public class StoreGarageTests
 		Scene("02Store");
 		PlayerPrefs.SetInt("totalMoney", 500);
 		Store();
-		Host.Click(Host.Add<StoreButtonControl>("btnBuyAllCar").gameObject);
-		Host.Frames(1);
+		Press("btnBuyAllCar");
 		Buy("btnBuy01", "20k_money");
 		Assert.Equal(20500, PlayerPrefs.GetInt("totalMoney"));
 		Assert.Equal(0, PlayerPrefs.GetInt("car15"));
-		Host.Click(Host.Add<StoreButtonControl>("btnNoAds").gameObject);
-		Host.Frames(1);
+		Press("btnNoAds");
 		Buy("btnBuy03", "100k_money");
 		Assert.Equal(120500, PlayerPrefs.GetInt("totalMoney"));
 		Assert.Equal(0, PlayerPrefs.GetInt("noads"));
@@ -109,8 +113,7 @@ public class StoreGarageTests
 		Store();
 		foreach (string button in new[] { "btnBuy02", "btnBuyAllCar", "btnRestoreCar", "btnRestoreLevel", "btnNoAds" })
 		{
-			Host.Click(Host.Add<StoreButtonControl>(button).gameObject);
-			Host.Frames(1);
+			Press(button);
 		}
 		Assert.Contains("purchaseFailedEvent", Host.Log);
 		Assert.Equal(0, PlayerPrefs.GetInt("totalMoney"));
@@ -126,8 +129,7 @@ public class StoreGarageTests
 	{
 		Scene("02Store", pro);
 		Store();
-		Host.Click(Host.Add<StoreButtonControl>(button).gameObject);
-		Host.Frames(1);
+		Press(button);
 		Assert.Contains("queryInventory " + sku + "\n", Host.Log);
 		GoogleIABManager.queryInventorySucceeded(new List<GooglePurchase> { Purchase(sku) }, new List<GoogleSkuInfo>());
 		Assert.Equal(1, PlayerPrefs.GetInt(key));
