@@ -108,7 +108,9 @@ private static float Targ_Rot_X,Targ_Rot_Z,Targ_Rot_Y;
 
 void Awake ()
 {
+	PaningX_targ = PaningX=this.transform.position.x;
 	PaningY_targ = PaningY=this.transform.position.y;
+	PaningZ_targ = PaningZ=this.transform.position.z;
 	
 	singletone = this;
 	
@@ -387,7 +389,7 @@ if (InHand_Mode) {
 				}
 			}
 			
-			if (Rot_By_Gamepad_LStick) {
+			if (Rot_By_Gamepad_LStick && kForX == 0 && kForY == 0) {
 				kForX = -H_Gamepad.Input_LStick_X * 0.015f;
 				kForY = H_Gamepad.Input_LStick_Y * 0.015f;
 			}

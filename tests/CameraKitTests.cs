@@ -42,7 +42,10 @@ public class CameraKitTests
 	public void CameraKitStartsOnCameraZeroAndSwitchesToTheChosenOne()
 	{
 		H_camera kit = Rig(3);
+		kit.transform.position = new Vector3(3, 5, 7);
 		kit.gameObject.SetActive(true);
+		Host.Frames(1);
+		Assert.Equal(new Vector3(3, 5, 7), kit.transform.position);
 		Assert.Same(kit, H_camera.singletone);
 		Assert.Equal(TransparencySortMode.Orthographic, kit.CameraList[2].transparencySortMode);
 		Assert.True(kit.CameraList[0].gameObject.activeSelf && !kit.CameraList[1].gameObject.activeSelf);
@@ -285,13 +288,14 @@ public class CameraKitTests
 		Host.Frames(3);
 		Assert.Equal(20f, kit.Rot_Z, 3);
 		Input.touches = new Touch[0];
+		kit.Rot_By_Gamepad_LStick = true;
 		Input.SetKey(KeyCode.W, true);
 		Host.Frames(5);
 		Assert.Equal(367.5f, kit.Rot_X, 3);
 		Host.Seconds(1f);
 		Assert.Equal(380f, kit.Rot_X, 3);
 		Assert.Equal(20f, kit.CameraList[0].transform.parent.eulerAngles.x, 2);
-		kit.Rot_By_Gamepad_LStick = true;
+		Input.SetKey(KeyCode.W, false);
 		Input.SetAxis("Horizontal", 1f);
 		Host.Frames(20);
 		Assert.Equal(350f, kit.Rot_Z, 3);
