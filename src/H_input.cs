@@ -151,7 +151,6 @@ void LateUpdate ()
 			
 			
 		}else if(Input.touches[fingerId].fingerId == 1) {
-			Moving[1]=false;
 			Click[1]=false;
 			Down [1] = Input.touches [fingerId].phase == TouchPhase.Began;
 			Downed [1] = (Input.touches [fingerId].phase == TouchPhase.Moved || Input.touches [fingerId].phase == TouchPhase.Stationary);
@@ -168,7 +167,7 @@ void LateUpdate ()
 				delta [1] = start [1] - coord [1];
 				Frame_delta [1] = coord [1] - prevframe [1];
 				prevframe [1] = coord [1];
-				Ray ray = H_camera.DefCamera.ScreenPointToRay (Input.mousePosition);
+				Ray ray = H_camera.DefCamera.ScreenPointToRay (Input.touches [fingerId].position);
 				float dst=0;
 				if (intersPlane.Raycast (ray, out dst)) {
 					PlaneIntersect [1] = ray.GetPoint (dst);
@@ -180,7 +179,7 @@ void LateUpdate ()
 				
 				prevframe [1] = coord [1];
 				
-				Ray ray = H_camera.DefCamera.ScreenPointToRay (Input.mousePosition);
+				Ray ray = H_camera.DefCamera.ScreenPointToRay (Input.touches [fingerId].position);
 				float dst = 0F;
 				if (intersPlane.Raycast (ray, out dst)) {
 					PlaneIntersect [1] = ray.GetPoint (dst);

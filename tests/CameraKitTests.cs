@@ -401,6 +401,25 @@ public class CameraKitTests
 	}
 
 	[Fact]
+	public void SecondFingerHitsThePlaneUnderItAndADragIsNoClick()
+	{
+		H_camera kit = Rig(1);
+		kit.CameraList[0].transform.parent.position = new Vector3(5, 10, 3);
+		kit.Rot_X = 90;
+		kit.gameObject.SetActive(true);
+		Input.mousePosition = new Vector3(640, 360, 0);
+		Touch first = new Touch(0, new Vector2(640, 360), TouchPhase.Stationary);
+		Input.touches = new[] { first, new Touch(1, new Vector2(640, 360), TouchPhase.Began) };
+		Host.Frames(1);
+		Input.touches = new[] { first, new Touch(1, new Vector2(960, 360), TouchPhase.Moved) };
+		Host.Frames(1);
+		Assert.True(H_input.PlaneIntersect[1].x > 5.1f);
+		Input.touches = new[] { first, new Touch(1, new Vector2(960, 360), TouchPhase.Ended) };
+		Host.Frames(1);
+		Assert.True(H_input.Up[1] && !H_input.Click[1]);
+	}
+
+	[Fact]
 	public void FingerPansIn3DAndPadZoomsWithSmoothing()
 	{
 		H_camera kit = Rig();
