@@ -72,6 +72,7 @@ public class LevelSelectControl : MonoBehaviour {
 			{
 				missionImage.spriteName = "Bölüm-1";
 				canGoMission = true;
+				selectMission.enabled = true;
 				sprtLock.SetActive(false);
 				lblScoreDynamic.text = "" + PlayerPrefs.GetInt("level1Score").ToString();
 
@@ -328,6 +329,7 @@ public class LevelSelectControl : MonoBehaviour {
 			{
 				missionImage.spriteName = "Bölüm-1";
 				canGoMission = true;
+				selectMission.enabled = true;
 				sprtLock.SetActive(false);
 				lblScoreDynamic.text = "" + PlayerPrefs.GetInt("level1Score").ToString();
 				sprtSelectMission.spriteName = "Görevi-Seç";

@@ -226,15 +226,16 @@ public class MenuTests
 		Assert.True(select.sprtLock.activeSelf);
 		Assert.False(select.selectMission.enabled);
 		Assert.Equal("Ayarlar", select.sprtSelectMission.spriteName);
+		LevelSelectControl.currentMission = 0;
+		Host.Frames(1);
+		Assert.True(LevelSelectControl.canGoMission && select.selectMission.enabled);
+		LevelSelectControl.currentMission = mission;
 		PlayerPrefs.SetInt("level" + mission + "Score", 300);
 		PlayerPrefs.SetInt("level" + (mission + 1) + "Score", 450);
 		Host.Frames(1);
 		Assert.True(LevelSelectControl.canGoMission);
 		Assert.False(select.sprtLock.activeSelf);
 		Assert.Equal("450", select.lblScoreDynamic.text);
-		LevelSelectControl.currentMission = 0;
-		Host.Frames(1);
-		Assert.True(LevelSelectControl.canGoMission);
 	}
 
 	[Theory]
