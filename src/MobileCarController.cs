@@ -10,8 +10,8 @@ public class MobileCarController : CarController
     public Press gearDownButton;
 
     public SteeringWheelController steeringWheel;
-    GameObject gearUp;
-    GameObject gearDown;
+    static GameObject gearUp;
+    static GameObject gearDown;
     public Camera rearCam;
     public GameObject wheelLeft, wheelRight;
     public static bool canThrottle;
@@ -37,7 +37,8 @@ public class MobileCarController : CarController
         {
             gearDown = GameObject.Find("GearDown");
             // GameObject.Find never returns inactive objects, so GearDown is looked up first and
-            // only then hidden; the cached reference is what lets it be shown again later.
+            // only then hidden; the cached reference, shared by every controller, is what lets it
+            // be shown again later.
             gearDown.SetActive(false);
         }
         if (brakeButton == null)

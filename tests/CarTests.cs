@@ -124,6 +124,10 @@ public class CarTests
 		Host.Frames(1);
 		Assert.Equal(2, train.gear);
 		Assert.False(car.rearCam.enabled || down.activeSelf);
+		Press("Brake Pad", false);
+		Driven(out train);
+		Host.Frames(5);
+		Assert.True(train.speed > 0f);
 	}
 
 	[Theory]
