@@ -19,8 +19,8 @@ public class QualitySettingsControl : MonoBehaviour
 		int graphicsMemorySize = SystemInfo.graphicsMemorySize;
 		if (systemMemorySize <= MinMemorySizeForLowQuality || processorCount <= MinProcessorCountForLowQuality || graphicsMemorySize <= MinGraphicsMemoryForLowQuality)
 		{
-			PlayerPrefs.SetInt("qualityLow", 0);
-			QualitySettings.SetQualityLevel(2);
+			PlayerPrefs.SetInt("qualityLow", 1);
+			QualitySettings.SetQualityLevel(1);
 		}
 		else
 		{

@@ -392,23 +392,22 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData(0, 4096, 8, 512, 1)]
-	[InlineData(0, 1024, 8, 512, 0)]
-	[InlineData(0, 4096, 2, 512, 0)]
-	[InlineData(0, 4096, 8, 180, 0)]
-	[InlineData(1, 512, 1, 64, 1)]
-	public void WeakDevicesGetQualityLowZero(int switched, int memory, int processors, int graphics, int expected)
+	[InlineData(0, 4096, 8, 512, 0)]
+	[InlineData(0, 1024, 8, 512, 1)]
+	[InlineData(0, 4096, 2, 512, 1)]
+	[InlineData(0, 4096, 8, 180, 1)]
+	[InlineData(1, 512, 1, 64, 0)]
+	public void WeakDevicesGetQualityLow(int switched, int memory, int processors, int graphics, int expected)
 	{
 		Scene("Splash");
 		PlayerPrefs.SetInt("userGraphicSwithed", switched);
-		PlayerPrefs.SetInt("qualityLow", 1);
 		SystemInfo.systemMemorySize = memory;
 		SystemInfo.processorCount = processors;
 		SystemInfo.graphicsMemorySize = graphics;
 		Host.Add<QualitySettingsControl>("Quality");
 		Host.Frames(1);
 		Assert.Equal(expected, PlayerPrefs.GetInt("qualityLow"));
-		Assert.Equal(switched == 0, Host.Log.Contains("SetQualityLevel 2"));
+		Assert.Equal(switched == 0, Host.Log.Contains("SetQualityLevel " + (2 - expected)));
 	}
 
 	[Theory]
