@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ZZTrafficCar_Sensor_Front_Slow_Level1: MonoBehaviour {//This script checks if the car has to slow the speed a little bit (because there is a car in front)
 	public bool slowLevel1; //Public 
+	int cars; //ZZCars inside
 	// Use this for initialization
 	void Start () {
 	
@@ -16,15 +17,20 @@ public class ZZTrafficCar_Sensor_Front_Slow_Level1: MonoBehaviour {//This script
 	
 	}
 	
+	void OnEnable(){
+		cars = 0; //the cars still inside are entered again
+	}
+
 	void OnTriggerEnter(Collider c){
 		if(c.gameObject.transform.tag == "ZZCar"){ //If car
+			cars++;
 			slowLevel1 = true;
 		}
 	}
 	
 	void OnTriggerExit(Collider c){
 		if(c.gameObject.transform.tag == "ZZCar"){ //If car
-			slowLevel1 = false;
+			slowLevel1 = --cars > 0; //clear only when the last car has left
 		}
 	}
 }

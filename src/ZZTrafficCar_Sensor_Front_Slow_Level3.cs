@@ -6,6 +6,7 @@ using UnityEngine;
 public class ZZTrafficCar_Sensor_Front_Slow_Level3 : MonoBehaviour { //This script checks if the car has to slow the speed a little even there is no car in front
 
 	public bool slowLevel3; //Public 
+	int cars; //ZZCars inside
 	// Use this for initialization
 	void Start () {
 	
@@ -15,15 +16,20 @@ public class ZZTrafficCar_Sensor_Front_Slow_Level3 : MonoBehaviour { //This scri
 	void Update () {
 	
 	}
+	void OnEnable(){
+		cars = 0; //the cars still inside are entered again
+	}
+
 	void OnTriggerEnter(Collider c){
 		if(c.gameObject.transform.tag == "ZZCar"){ //If car
+			cars++;
 			slowLevel3 = true;
 		}
 	}
 	
 	void OnTriggerExit(Collider c){
 		if(c.gameObject.transform.tag == "ZZCar"){ //If car
-			slowLevel3 = false;
+			slowLevel3 = --cars > 0; //clear only when the last car has left
 		}
 	}
 }

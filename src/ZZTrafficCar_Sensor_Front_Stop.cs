@@ -7,6 +7,7 @@ using UnityEngine;
 public class ZZTrafficCar_Sensor_Front_Stop : MonoBehaviour { //This script checks if the car has to stop (for safety)
 
 	public bool stop; //Public 
+	int cars; //ZZCars inside
 
 	// Use this for initialization
 	void Start () {
@@ -18,15 +19,20 @@ public class ZZTrafficCar_Sensor_Front_Stop : MonoBehaviour { //This script chec
 	
 	}
 
+	void OnEnable(){
+		cars = 0; //the cars still inside are entered again
+	}
+
 	void OnTriggerEnter(Collider c){
 		if(c.gameObject.transform.tag == "ZZCar"){ //If car
+			cars++;
 			stop = true;
 		}
 	}
 	
 	void OnTriggerExit(Collider c){
 		if(c.gameObject.transform.tag == "ZZCar"){ //If car
-			stop = false;
+			stop = --cars > 0; //clear only when the last car has left
 		}
 	}
 }

@@ -41,10 +41,14 @@ public class TrafficTests
 		Host.Enter(car.sensor_front_slowLevel2.GetComponent<ZZTrafficCar_Sensor_Front_Slow_Level2>(), other);
 		Step(car);
 		Assert.Equal(6f, Step(car), 3);
-		Host.Enter(car.sensor_front_stop.GetComponent<ZZTrafficCar_Sensor_Front_Stop>(), other);
+		ZZTrafficCar_Sensor_Front_Stop stop = car.sensor_front_stop.GetComponent<ZZTrafficCar_Sensor_Front_Stop>();
+		GameObject second = Host.Other("Car2", "ZZCar");
+		Host.Enter(stop, other);
+		Host.Enter(stop, second);
+		Host.Enter(stop, other, "OnTriggerExit");
 		Step(car);
 		Assert.Equal(0f, Step(car), 3);
-		Host.Enter(car.sensor_front_stop.GetComponent<ZZTrafficCar_Sensor_Front_Stop>(), other, "OnTriggerExit");
+		Host.Enter(stop, second, "OnTriggerExit");
 		Host.Enter(car, Host.Other("ZZSpeedZoneFast"), "OnTriggerExit");
 		Host.Enter(car, Host.Other("ZZSpeedZoneSlow"));
 		Step(car);
