@@ -13,7 +13,7 @@ public class TaxiLevelTrafikGenerateControl : MonoBehaviour
 	private void Start()
 	{
 		timer = Random.Range(1, 15);
-		carNum = Random.Range(0, 5);
+		carNum = Random.Range(0, cars.Length);
 	}
 
 	private void Update()
@@ -24,7 +24,7 @@ public class TaxiLevelTrafikGenerateControl : MonoBehaviour
 			instance = Object.Instantiate(cars[carNum], base.transform.position, base.transform.rotation) as GameObject;
 			Object.Destroy(instance, 70f);
 			carNum++;
-			if (carNum >= 4)
+			if (carNum >= cars.Length)
 			{
 				carNum = 0;
 			}

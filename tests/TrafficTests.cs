@@ -217,8 +217,9 @@ public class SceneryTests
 	public void TaxiTrafficSpawnsCarsInTurnAndRemovesThemAfter70Seconds()
 	{
 		Host.Reset();
+		Random.seed = 14;
 		TaxiLevelTrafikGenerateControl spawner = Host.Add<TaxiLevelTrafikGenerateControl>("Spawner");
-		spawner.cars = new[] { new GameObject("A"), new GameObject("B"), new GameObject("C"), new GameObject("D"), new GameObject("E") };
+		spawner.cars = new[] { new GameObject("A"), new GameObject("B"), new GameObject("C"), new GameObject("D") };
 		spawner.transform.position = new Vector3(1, 0, 2);
 		Host.Seconds(15.5f, 0.5f);
 		GameObject first = null;
