@@ -9,6 +9,11 @@ public class Monster : MonoBehaviour
         EasyTouch.On_TouchStart += On_TouchStart; 
     }
 
+    void OnDisable()
+    {
+        EasyTouch.On_TouchStart -= On_TouchStart;
+    }
+
     /// <summary>
     /// Touching any pickable object destroys it and spawns a new enemy.
     /// </summary>

@@ -149,6 +149,10 @@ public class CameraKitTests
 		Assert.True(victim == null);
 		GameObject spawned = GameObject.Find("Enemy(Clone)");
 		Assert.Equal(0.6f * 0.57735f, spawned.transform.position.y, 2);
+		spawner.enabled = false;
+		g.pickObject = new GameObject("Victim2");
+		EasyTouch.On_TouchStart?.Invoke(g);
+		Assert.True(g.pickObject != null);
 		EasyTouch.On_TouchStart = null;
 	}
 
