@@ -17,7 +17,7 @@ public class H_math : MonoBehaviour
 	// Expensive & Accurate
 	public static float RADsin (float corner)
 	{
-		float current_corner = corner / 3.1415927f * 180.0f; // transform RAD to GRAD
+		float current_corner = corner / PI * 180.0f; // transform RAD to GRAD
 
 		int index;
 	
@@ -32,7 +32,7 @@ public class H_math : MonoBehaviour
 	// Expensive & Accurate
 	public static float RADcos (float corner)
 	{
-		float current_corner = corner / 3.1415927f * 180.0f + 90.0f; // transform RAD to GRAD
+		float current_corner = corner / PI * 180.0f + 90.0f; // transform RAD to GRAD
 
 		int index;
 	
@@ -318,7 +318,7 @@ public class H_math : MonoBehaviour
 	{
 		for (int i = 0;i < 360;i++)
 		{
-			sincostable[i] = Mathf.Sin(0.0174532922f * i);
+			sincostable[i] = Mathf.Sin(Mathf.Deg2Rad * i);
 		}
 	}
 
