@@ -25,7 +25,7 @@ public class GarageButtonControl : MonoBehaviour {
 			if(showLoading)
 			{
 				Debug.Log("PROGRESS" + async.progress);
-				loadingBar.rightAnchor.Set(   1, -435+ ( (async.progress) *loadingBarScale/loadingBarScale)*loadingBarScale );	
+				loadingBar.rightAnchor.Set(   1, -loadingBarScale+ ( (async.progress) *loadingBarScale/loadingBarScale)*loadingBarScale );	
 			}
 
 			if (Input.GetKeyDown("n")) 

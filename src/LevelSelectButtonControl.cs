@@ -24,7 +24,7 @@ public class LevelSelectButtonControl : MonoBehaviour {
 
 		if(isLoading)
 		{
-			loadingBar.rightAnchor.Set(   1, -435+ ( (async.progress) *loadingBarScale/loadingBarScale)*loadingBarScale );
+			loadingBar.rightAnchor.Set(   1, -loadingBarScale+ ( (async.progress) *loadingBarScale/loadingBarScale)*loadingBarScale );
 		}
 	
 	}//update_end
