@@ -43,34 +43,34 @@ public class MobileCarController : CarController
         }
         if (brakeButton == null)
         {
-            brakeButton = GameObject.Find("Brake Pad").GetComponent<Press>() as Press;
+            brakeButton = GameObject.Find("Brake Pad").GetComponent<Press>();
         }
 
         if(throttleButton == null)
         {
-            throttleButton = GameObject.Find("Gas Pad").GetComponent<Press>() as Press;
+            throttleButton = GameObject.Find("Gas Pad").GetComponent<Press>();
         }
 
         if(steeringWheel == null)
         {
-            steeringWheel = GameObject.Find("SteeringWheel").GetComponent<SteeringWheelController>() as SteeringWheelController;
+            steeringWheel = GameObject.Find("SteeringWheel").GetComponent<SteeringWheelController>();
         }
 
         if(gearUpButton == null)
         {
-            gearUpButton = gearUp.GetComponent<Press>() as Press;
+            gearUpButton = gearUp.GetComponent<Press>();
         }
 
         if(gearDownButton == null)
         {
-            gearDownButton = gearDown.GetComponent<Press>() as Press;
+            gearDownButton = gearDown.GetComponent<Press>();
         }
 
       
           if (PlayerPrefs.GetInt("control") == 0 && steeringWheel != null)
           {
             // Normalised to the wheel's range, e.g. angle 225 with maximumAngle 450 gives 0.5.
-            steerInput = (float)steeringWheel.GetAngle() / (float)steeringWheel.maximumAngle;
+            steerInput = steeringWheel.GetAngle() / steeringWheel.maximumAngle;
 
             if (wheelLeft == null && wheelRight == null)
             {
