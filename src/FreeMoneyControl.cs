@@ -10,8 +10,8 @@ public class FreeMoneyControl : MonoBehaviour {
 
 		assetString = PlayerPrefs.GetString("assetString");
 		TextAsset txtAsset = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
-		lblFreeMoney.text =""+ (string)SimpleJSON.JSON.Parse(txtAsset.text)["LevelSelect"]["free_money"];
-		lblWatchVideo.text=""+ (string)SimpleJSON.JSON.Parse(txtAsset.text)["LevelSelect"]["watch_video_static"];
+		lblFreeMoney.text =""+ SimpleJSON.JSON.Parse(txtAsset.text)["LevelSelect"]["free_money"];
+		lblWatchVideo.text=""+ SimpleJSON.JSON.Parse(txtAsset.text)["LevelSelect"]["watch_video_static"];
 	
 	}
 	

@@ -92,7 +92,7 @@ public class MainMenuControl : MonoBehaviour {
 		TextAsset jsonText = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
 		
 		if(PlayerPrefs.GetString("username").Length < 1)
-			lblUsername.text = ""+(string)JSON.Parse(jsonText.text)["General"]["username_default"];
+			lblUsername.text = ""+JSON.Parse(jsonText.text)["General"]["username_default"];
 		else
 			lblUsername.text = ""+PlayerPrefs.GetString("username");
 		

@@ -28,19 +28,19 @@ public class SettingsMenuControl : MonoBehaviour
 	{
 		assetString = PlayerPrefs.GetString("assetString");
 		txt = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
-		lbl_control_static.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_static"];
-		lbl_music_static.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["music_static"];
-		lbl_sound_static.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["sound_static"];
-		lbl_back.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["General"]["back_static"];
+		lbl_control_static.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_static"];
+		lbl_music_static.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["music_static"];
+		lbl_sound_static.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["sound_static"];
+		lbl_back.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["General"]["back_static"];
 		if (PlayerPrefs.GetInt("control") == 0)
 		{
 			sprtControlAcc.SetActive(true);
 			sprtControlWhell.SetActive(false);
-			lbl_control.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_dynamic_accelerometer"];
+			lbl_control.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_dynamic_accelerometer"];
 		}
 		else
 		{
-			lbl_control.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_dynamic_wheel"];
+			lbl_control.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_dynamic_wheel"];
 			sprtControlAcc.SetActive(false);
 			sprtControlWhell.SetActive(true);
 		}
@@ -50,31 +50,31 @@ public class SettingsMenuControl : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("control") == 0)
 		{
-			lbl_control.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_dynamic_wheel"];
+			lbl_control.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_dynamic_wheel"];
 			sprtControlAcc.SetActive(false);
 			sprtControlWhell.SetActive(true);
 		}
 		else
 		{
-			lbl_control.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_dynamic_accelerometer"];
+			lbl_control.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["control_dynamic_accelerometer"];
 			sprtControlAcc.SetActive(true);
 			sprtControlWhell.SetActive(false);
 		}
 		if (PlayerPrefs.GetInt("music") == 0)
 		{
-			lbl_music.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["music_dynamic_on"];
+			lbl_music.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["music_dynamic_on"];
 		}
 		else
 		{
-			lbl_music.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["music_dynamic_off"];
+			lbl_music.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["music_dynamic_off"];
 		}
 		if (PlayerPrefs.GetInt("sound") == 0)
 		{
-			lbl_sound.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["sound_dynamic_on"];
+			lbl_sound.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["sound_dynamic_on"];
 		}
 		else
 		{
-			lbl_sound.text = string.Empty + (string)SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["sound_dynamic_off"];
+			lbl_sound.text = string.Empty + SimpleJSON.JSON.Parse(txt.text)["SettingsMenu"]["sound_dynamic_off"];
 		}
 	}
 }

@@ -79,7 +79,7 @@ public class SplashLanguage : MonoBehaviour
 			PlayerPrefs.SetString("assetString", "English");
 		}
 		TextAsset textAsset = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
-		lblLoading.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["General"]["loading"];
+		lblLoading.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["General"]["loading"];
 	}
 
 	private void Update()

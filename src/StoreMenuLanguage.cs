@@ -32,15 +32,15 @@ public class StoreMenuLanguage : MonoBehaviour
 		}
 		assetString = PlayerPrefs.GetString("assetString");
 		TextAsset textAsset = (TextAsset)Resources.Load(assetString, typeof(TextAsset));
-		lbl_20kMoney.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["20kMoney"];
-		lbl_40kMoney.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["40kMoney"];
-		lbl_100kMoney.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["100kMoney"];
-		lbl_150kMoney.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["150kMoney"];
-		lbl_allCars.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["allCars"];
-		lbl_allLevels.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["allLevels"];
-		lbl_restore.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["restore_static"];
-		lbl_restore2.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["restore_static"];
-		lbl_back.text = string.Empty + (string)SimpleJSON.JSON.Parse(textAsset.text)["General"]["back_static"];
+		lbl_20kMoney.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["20kMoney"];
+		lbl_40kMoney.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["40kMoney"];
+		lbl_100kMoney.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["100kMoney"];
+		lbl_150kMoney.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["150kMoney"];
+		lbl_allCars.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["allCars"];
+		lbl_allLevels.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["allLevels"];
+		lbl_restore.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["restore_static"];
+		lbl_restore2.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["StoreMenu"]["restore_static"];
+		lbl_back.text = string.Empty + SimpleJSON.JSON.Parse(textAsset.text)["General"]["back_static"];
 		if (assetString == "Turkish")
 		{
 			lbl_noads.text = "REKLAMLARI KALDIR";
