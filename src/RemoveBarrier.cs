@@ -8,9 +8,9 @@ public class RemoveBarrier : MonoBehaviour
 
 	private void Update()
 	{
-		if (base.gameObject.activeSelf && MissionSystem.currentLevel == 9)
+		if (gameObject.activeSelf && MissionSystem.currentLevel == 9)
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 }

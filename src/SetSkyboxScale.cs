@@ -6,7 +6,7 @@ public class SetSkyboxScale : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("qualityLow") != 1)
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 

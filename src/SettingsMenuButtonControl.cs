@@ -26,7 +26,7 @@ public class SettingsMenuButtonControl : MonoBehaviour
 			strHigh = "HIGH";
 			strStaticGraphic = "GRAPHIC";
 		}
-		if (base.gameObject.transform.name == "btnGraphic")
+		if (gameObject.transform.name == "btnGraphic")
 		{
 			lblGraphicStatic.text = string.Empty + strStaticGraphic;
 			if (PlayerPrefs.GetInt("qualityLow") == 1)

@@ -16,11 +16,11 @@ public class SkyboxFollow : MonoBehaviour
 		}
 		else
 		{
-			base.gameObject.transform.position = new Vector3(car7.transform.position.x, 99.48949f, car7.transform.position.z);
+			gameObject.transform.position = new Vector3(car7.transform.position.x, 99.48949f, car7.transform.position.z);
 		}
 		if (PlayerPrefs.GetInt("qualityLow") == 1)
 		{
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 		}
 	}
 }

@@ -16,7 +16,7 @@ public class SkyboxFollowLow : MonoBehaviour
 		}
 		else
 		{
-			base.gameObject.transform.position = new Vector3(car7.transform.position.x, 17.5f, car7.transform.position.z);
+			gameObject.transform.position = new Vector3(car7.transform.position.x, 17.5f, car7.transform.position.z);
 		}
 	}
 }

@@ -21,7 +21,7 @@ public class TaxiLevelTrafikGenerateControl : MonoBehaviour
 		timer -= Time.deltaTime;
 		if (timer <= 0f)
 		{
-			instance = Object.Instantiate(cars[carNum], base.transform.position, base.transform.rotation) as GameObject;
+			instance = Object.Instantiate(cars[carNum], transform.position, transform.rotation) as GameObject;
 			Object.Destroy(instance, 70f);
 			carNum++;
 			if (carNum >= cars.Length)

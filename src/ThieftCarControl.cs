@@ -8,6 +8,6 @@ public class ThieftCarControl : MonoBehaviour
 
 	private void Update()
 	{
-		base.gameObject.transform.Translate(Vector3.forward * Time.deltaTime * 7f);
+		gameObject.transform.Translate(Vector3.forward * Time.deltaTime * 7f);
 	}
 }
