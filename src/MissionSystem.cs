@@ -920,24 +920,15 @@ public class MissionSystem : MonoBehaviour {
 	}
 	
 	int CalculateScore (int leveltime,int completeTime) {
-		int score=0;
-		score = ((leveltime + completeTime) * 10) * (currentLevel + 1) + 50;
-		
-		return score;
+		return ((leveltime + completeTime) * 10) * (currentLevel + 1) + 50;
 	}
 	
 	int CalculateMoney (int leveltime,int completeTime) {
-		int money=0;
-		money = ((leveltime + completeTime) * 2) * (currentLevel + 1);
-		
-		return money;
+		return ((leveltime + completeTime) * 2) * (currentLevel + 1);
 	}
 	
 	int CalculateTime (int leveltime,int completeTime) {
-		int time=0;
-		time = leveltime - completeTime;
-		
-		return time;
+		return leveltime - completeTime;
 	}
 	
 	int tempTime,tempScore,tempMoney,tempTotalMoney,tempScoreFinal;
