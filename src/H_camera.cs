@@ -323,8 +323,7 @@ if (InHand_Mode) {
 			
 			//===Rot
 			if (Rot_As_Fallow_object != null&&Rot_As_Fallow_Active) {
-				var vector3 = Rot_As_Fallow_object.position - this.transform.position;
-				var rotation = Quaternion.LookRotation (vector3);
+				var rotation = Quaternion.LookRotation (Rot_As_Fallow_object.position - this.transform.position);
 				Rot_X = rotation.eulerAngles.x;
 				Rot_Z = rotation.eulerAngles.y;
 				
